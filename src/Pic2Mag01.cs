@@ -1,0 +1,594 @@
+using System.Threading;
+
+namespace FieldCalc01
+{
+    public partial class Pic2Mag  //képből mágneses térerősség számítása
+    {
+        //--metódusok
+        public void Process04() //4 threades kiértékelés
+        {
+            // Nothing runs without valid input. The FieldCalculated guard below is checked only
+            // after Preprocessing, so Preprocessing runs on every call even when the field is
+            // already calculated.
+            if (!ValidInput) { return; }
+            Preprocessing(4); //előkészítés, paraméter a szálak száma
+
+            int i; //ciklusváltozó x-re
+            int j; //ciklusváltozó y-ra
+            int chang; //szín számláló
+            int allchang; //összes szín számláló
+            int kimeszar2; //tetszőleges változó, minden ciklusban más és mindig végén nullázódik
+            // This is the fallback band width, used when too few palette pixels are found. Integer
+            // division gives width 1000 → 250, so the bands start at columns 0, 250, 500 and 750.
+            // Any remainder columns go to the last band (width 1003 → the last band covers
+            // 750..1002).
+            int section = G_inputlenghtx / 4; //a bemeneti kép minden egyes darabja
+            int kimeszar; //a limit, tetszőleges változó, mindig más
+            int kimeszar3; //a limit, tetszőleges változó, mindig más
+            int kimeszar4; //a limit, tetszőleges változó, mindig más
+            int numx = G_inputlenghtx - 1; //kimeneti kép szelessége
+            int numy = G_inputlenghty - 1; //kimeneti kép magassága
+
+            // The calculation runs only once until FieldCalculated is cleared. A second call
+            // leaves G_finishimage01 as it is.
+            if (!FieldCalculated)
+            {
+                //Érvényes négy szálork
+                byte[,,] inputimage01 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                // There is one input and one result array per band. Band 1 writes straight into
+                // G_finishimage01, so it has no finishimage01. This allocates four byte arrays and
+                // three float arrays of width × height × 3 on every calculation.
+                byte[,,] inputimage02 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage02 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage03 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage03 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage04 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage04 = new float[G_inputlenghtx, G_inputlenghty, 3];
+
+                for (i = 0; i < G_inputlenghtx; i++) //kép végigtásztálása
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        //Végeredmény tömbjeinek nullázása
+                        G_finishimage01[i, j, 0] = 0.0f;
+                        // G_finishimage01 must be zeroed here because it outlives the call. Band 1
+                        // writes into it, and the other bands are then added on top of it.
+                        // Leftovers from an earlier run would end up in the sum.
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 0];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 2] = G_finishimage01[i, j, 0];
+                        //Temporális kimenő tömbök nullázása
+                        inputimage01[i, j, 0] = 0;
+                        // A zero (black) pixel in a band array means "not in this band". This
+                        // matches the first scan, which never counts black pixels.
+                        inputimage01[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage01[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 2] = inputimage01[i, j, 0];
+                    }
+                }
+
+                // Both counters must start at zero. chang is the total number of palette pixels.
+                // allchang is reused as a running count in the balancing scan.
+                allchang = 0;  //összes szint számláló alaphelyzete 0
+                chang = 0;  //szín számláló alaphelyzete 0
+                kimeszar = section; //limitek alapértéke
+                kimeszar3 = 2 * section; 
+                kimeszar4 = 3 * section;
+
+                for (i = 0; i < G_inputlenghtx; i++) //bemeneti kép végigtásztálása
+                {  
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        //ha a világos és a sötét részen kívül van akkor növeljük a színek számlálóját
+                        if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                // A pixel counts only if it is neither pure black nor pure white
+                                // and exactly matches one of the 372 rows of G_colorarray. The
+                                // break stops at the first match, so a colour listed twice is
+                                // still counted once.
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++) //fekete-fehértő eltérő-e?
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        chang++; //szín számláló növelése
+                                        break;  //ha eltér
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                // Below 121 palette pixels, the equal-width columns from section are kept. Above
+                // that, the limits are moved so that each band gets about a quarter of the palette
+                // pixels.
+                if (chang > 120) //szabályozó
+                {
+                    //Szimmetrikusság keresése
+                    kimeszar = 0;
+                    // The limits restart at 0 so that the scan below can push each one forward to
+                    // the column where its share of pixels is reached.
+                    kimeszar3 = 0;
+                    kimeszar4 = 0;
+
+                    // The scan must walk columns in the outer loop and rows in the inner loop, the
+                    // same order as the counting scan. The running count then grows column by
+                    // column, which lets a column index serve as a band limit.
+                    for (i = 0; i < G_inputlenghtx; i++)
+                        //bemeneti kép végigtásztálása
+                    {
+                        for (j = 0; j < G_inputlenghty; j++)
+                        {
+                            //ha a világos és a sötét részen kívül van akkor növeljük a színek számlálóját
+                            if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                            {          
+                                if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                                {
+                                    for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)//fekete-fehértő eltérő-e?
+                                    {
+                                        if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                        {
+                                            allchang++; //szín számláló növelése
+                                            break;  //ha eltér
+                                        }
+                                    }
+                                }
+                            }
+
+                            // Each limit takes the index of the last column in which the running
+                            // count was still below its share. chang / 4 is an integer division,
+                            // so chang = 401 gives a share of 100. If the 100th palette pixel lies
+                            // in column 37, then kimeszar = 37, and that column goes to band 2.
+                            if (allchang < (chang / 4)) //összes szín kisebb mint összes szín / 4 És a korábbi limit érték nem egyenlő X változóval, ez utóbbi ellenőrzi, hogy fog-e érvényesülni az IF
+                            {
+                                if (kimeszar != i)
+                                {
+                                    kimeszar = i; //limit felülírása
+                                }
+                            }
+                            // A limit can never be lower than the one before it, because allchang
+                            // < 2 × share holds wherever allchang < share holds. So kimeszar ≤
+                            // kimeszar3 ≤ kimeszar4, and the four independent ifs below place
+                            // every pixel in exactly one band.
+                            if (allchang < ((2 * (chang / 4))) && kimeszar3 != i)
+                            {
+                                kimeszar3 = i; //limit felülírása
+                            }
+                            // The last band has no upper limit. Whatever is left over, including
+                            // pixels lost to the rounding of chang / 4, goes to band 4.
+                            if (allchang < ((3 * (chang / 4))) && kimeszar4 != i)
+                            {
+                                kimeszar4 = i;
+                            }//limit felülírása
+
+                        }
+                    }
+                }
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        // allchang is reused here as a per-pixel flag: 1 if the pixel is a palette
+                        // colour, 0 otherwise. It must be reset for every pixel.
+                        allchang = 0; //alap 0
+                        if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++) //fekete-fehértő eltérő-e?
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        allchang++;
+                                        break;  //ha eltér
+                                    }
+                                }
+                            }
+                        }
+                        // Only palette pixels are copied. All other positions in the band arrays
+                        // keep the zero set above.
+                        if (allchang > 0) //ha eltérés van akkor
+                        {
+                            //input a limitektől függően
+                            if (i < kimeszar)
+                            {
+                                // The band arrays are written at [numx - i, numy - j], which turns
+                                // the image by 180 degrees. With width 1000, column 0 lands at
+                                // index 999.
+                                inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            // The conditions use half-open ranges [low, high). A column equal to a
+                            // limit belongs to the higher band.
+                            if (i >= kimeszar && i < kimeszar3)
+                            {
+                                inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage02[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            if (i >= kimeszar3 && i < kimeszar4)
+                            {
+                                inputimage03[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage03[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage03[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            if (i >= kimeszar4)
+                            {
+                                inputimage04[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage04[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage04[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+
+                        }
+                    }
+                }
+
+                //négy szal létrehozása
+                Thread th1 = new Thread(() =>
+                    {
+                        // The last argument gives engine01 the band number. Each thread has its
+                        // own input and its own result array, so the threads never write to the
+                        // same array.
+                        engine01(inputimage01, G_finishimage01, 1);
+                    });
+                Thread th2 = new Thread(() =>
+                    {
+                        engine01(inputimage02, finishimage02, 2);
+                    });
+                Thread th3 = new Thread(() =>
+                    {
+                        engine01(inputimage03, finishimage03, 3);
+                    });
+                Thread th4 = new Thread(() =>
+                    {
+                        engine01(inputimage04, finishimage04, 4);
+                    });
+                //thread priorításának süllyesztése	
+                th1.Priority = ThreadPriority.BelowNormal;
+                // Every worker runs below normal priority. The calling thread spends its time
+                // blocked in Sleep and Join.
+                th2.Priority = ThreadPriority.BelowNormal;
+                th3.Priority = ThreadPriority.BelowNormal;
+                th4.Priority = ThreadPriority.BelowNormal;
+                //szal indítása
+                th1.Start();
+                // Each start is followed by a 150 ms pause. This adds 600 ms to every calculation,
+                // and the last pause runs after all the threads have already started.
+                Thread.Sleep(150);
+                th2.Start();
+                Thread.Sleep(150);
+                th3.Start();
+                Thread.Sleep(150);
+                th4.Start();
+                Thread.Sleep(150);
+                //szálfésülés
+                th1.Join();
+                th4.Join();
+                th2.Join();
+                th3.Join();
+
+                //Eeredmény tömb feltöltése
+                for (i = 0; i < G_inputlenghtx; i++) //bemeneti kép végigtásztálása
+                {  
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        // The result is the plain sum of the band results. Band 1's result is
+                        // already in G_finishimage01, so only bands 2 to 4 are added.
+                        G_finishimage01[i, j, 0] = G_finishimage01[i, j, 0] + finishimage02[i, j, 0] + finishimage03[i, j, 0] + finishimage04[i, j, 0];
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 1] + finishimage02[i, j, 1] + finishimage03[i, j, 1] + finishimage04[i, j, 1];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 2] + finishimage02[i, j, 2] + finishimage03[i, j, 2] + finishimage04[i, j, 2];
+                    }
+                }
+                // Set only after the sum is complete. The next call then skips the calculation and
+                // returns the stored result.
+                FieldCalculated = true;  //belső mezö osztása db változó felülírása
+            }
+        }
+        /// <summary>
+        /// This does the same steps as Process04 with six bands, starting 900 ms of sleeps in
+        /// total. The balancing threshold here is more than 150 palette pixels rather than 120.
+        /// </summary>
+        public void Process06() //6 threades kiértékelés
+        {
+            if (!ValidInput) { return; } //nem érvényes input ==> no process
+            Preprocessing(6); //előkészítés, paraméter a szálak száma
+
+            //Hogy mit min mikor ki hová miért és mi lesz itt lásd process04 de strukturausabb és sok inicializálási zársz
+            int i, j, chang, allchang, kimeszar2;
+            // The fallback band width is width / 6. Width 1200 gives limits 200, 400, 600, 800 and
+            // 1000, and the sixth band takes any remainder columns.
+            int section = G_inputlenghtx / 6,kimeszar, kimeszar3, kimeszar4, kimeszar5, kimeszar6;
+            int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
+
+            if (!FieldCalculated)
+            {
+                byte[,,] inputimage01 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage02 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage02 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage03 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage03 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage04 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage04 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage05 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage05 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage06 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage06 = new float[G_inputlenghtx, G_inputlenghty, 3];
+
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        G_finishimage01[i, j, 0] = 0.0f;
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 0];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage02[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage03[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage04[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage05[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage05[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage05[i, j, 2] = G_finishimage01[i, j, 0];
+                        finishimage06[i, j, 0] = G_finishimage01[i, j, 0];
+                        finishimage06[i, j, 1] = G_finishimage01[i, j, 0];
+                        finishimage06[i, j, 2] = G_finishimage01[i, j, 0];
+
+                        inputimage01[i, j, 0] = 0;
+                        inputimage01[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage01[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage02[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage03[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage04[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage05[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage05[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage05[i, j, 2] = inputimage01[i, j, 0];
+                        inputimage06[i, j, 0] = inputimage01[i, j, 0];
+                        inputimage06[i, j, 1] = inputimage01[i, j, 0];
+                        inputimage06[i, j, 2] = inputimage01[i, j, 0];
+                    }
+                }
+
+                allchang = 0;
+                chang = 0;
+                kimeszar = section;
+                kimeszar3 = 2 * section;
+                kimeszar4 = 3 * section;
+                kimeszar5 = 4 * section;
+                kimeszar6 = 5 * section;
+
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        chang++;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                // With 600 palette pixels the share is 600 / 6 = 100. The limits are the columns
+                // where the running count reaches 100, 200, 300, 400 and 500.
+                if (chang > 150)
+                {
+                    kimeszar = 0;
+                    kimeszar3 = 0;
+                    kimeszar4 = 0;
+                    kimeszar5 = 0;
+                    kimeszar6 = 0;
+
+                    for (i = 0; i < G_inputlenghtx; i++)
+                    {
+                        for (j = 0; j < G_inputlenghty; j++)
+                        {
+                            if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                            {
+                                if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                                {
+                                    for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                    {
+                                        if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                        {
+                                            allchang++;
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+
+                            // The same rule as in Process04 applies here. Each later limit is at
+                            // least the one before it, because a smaller running-count bound
+                            // implies every larger one.
+                            if (allchang < (chang / 6) && kimeszar != i)
+                            {
+                                kimeszar = i;
+                            }
+                            if (allchang < ((2 * (chang / 6))) && kimeszar3 != i)
+                            {
+                                kimeszar3 = i;
+                            }
+                            if (allchang < ((3 * (chang / 6))) && kimeszar4 != i)
+                            {
+                                kimeszar4 = i;
+                            }
+                            if (allchang < ((4 * (chang / 6))) && kimeszar5 != i)
+                            {
+                                kimeszar5 = i;
+                            }
+                            if (allchang < ((5 * (chang / 6))) && kimeszar6 != i)
+                            {
+                                kimeszar6 = i;
+                            }
+                        }
+                    }
+                }
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        allchang = 0;
+                        if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        allchang++;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                        if (allchang > 0)
+                        {
+                            // The else-if chain stops at the first matching band. Since the limits
+                            // never decrease, this gives the same result as the independent ifs in
+                            // Process04.
+                            if (i < kimeszar)
+                            {
+                                inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            else if (i >= kimeszar && i < kimeszar3)
+                            {
+                                inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage02[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            else if (i >= kimeszar3 && i < kimeszar4)
+                            {
+                                inputimage03[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage03[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage03[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            else if (i >= kimeszar4 && i < kimeszar5)
+                            {
+                                inputimage04[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage04[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage04[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            else if (i >= kimeszar5 && i < kimeszar6)
+                            {
+                                inputimage05[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage05[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage05[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+                            else if (i >= kimeszar6)
+                            {
+                                inputimage06[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                inputimage06[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                inputimage06[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                            }
+
+                        }
+                    }
+                }
+                Thread th1 = new Thread(() =>
+                    {
+                        // Band 1 again writes directly into G_finishimage01, so that array has to
+                        // be zeroed before the threads start.
+                        engine01(inputimage01, G_finishimage01, 1);
+                    });
+                Thread th2 = new Thread(() =>
+                    {
+                        engine01(inputimage02, finishimage02, 2);
+                    });
+                Thread th3 = new Thread(() =>
+                    {
+                        engine01(inputimage03, finishimage03, 3);
+                    });
+                Thread th4 = new Thread(() =>
+                    {
+                        engine01(inputimage04, finishimage04, 4);
+                    });
+                Thread th5 = new Thread(() =>
+                    {
+                        engine01(inputimage05, finishimage05, 5);
+                    });
+                Thread th6 = new Thread(() =>
+                    {
+                        engine01(inputimage06, finishimage06, 6);
+                    });
+                th1.Priority = ThreadPriority.BelowNormal;
+                th2.Priority = ThreadPriority.BelowNormal;
+                th3.Priority = ThreadPriority.BelowNormal;
+                th4.Priority = ThreadPriority.BelowNormal;
+                th5.Priority = ThreadPriority.BelowNormal;
+                th6.Priority = ThreadPriority.BelowNormal;
+                th1.Start();
+                Thread.Sleep(150);
+                th2.Start();
+                Thread.Sleep(150);
+                th3.Start();
+                Thread.Sleep(150);
+                th4.Start();
+                Thread.Sleep(150);
+                th5.Start();
+                Thread.Sleep(150);
+                th6.Start();
+                Thread.Sleep(150);
+                // Every thread must be joined before the summation reads finishimage02 to
+                // finishimage06 and G_finishimage01.
+                th1.Join();
+                th2.Join();
+                th3.Join();
+                th4.Join();
+                th5.Join();
+                th6.Join();
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        G_finishimage01[i, j, 0] = G_finishimage01[i, j, 0] + finishimage02[i, j, 0] + finishimage03[i, j, 0] + finishimage04[i, j, 0] + finishimage05[i, j, 0] + finishimage06[i, j, 0];
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 1] + finishimage02[i, j, 1] + finishimage03[i, j, 1] + finishimage04[i, j, 1] + finishimage05[i, j, 1] + finishimage06[i, j, 1];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 2] + finishimage02[i, j, 2] + finishimage03[i, j, 2] + finishimage04[i, j, 2] + finishimage05[i, j, 2] + finishimage06[i, j, 2];
+                    }
+                }
+                // Set only after all six band results have been added.
+                FieldCalculated = true;
+            }
+        }
+    }
+}
