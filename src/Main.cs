@@ -794,12 +794,12 @@ namespace FieldCalc01 {
                    ofd.Title = "Load Vector Field Data";
                    if (ofd.ShowDialog() == DialogResult.OK) {
                        FileInfo fi = new FileInfo(ofd.FileName);                      
-                       // Only files of exactly 24576298 bytes are accepted. That total is 8 header
+                       // Only files of exactly 24576300 bytes are accepted. That total is 8 header
                        // bytes, plus 1280*1280*3 = 4,915,200 colour bytes, plus 1280*1280*3*4 =
                        // 19,660,800 bytes of single-precision field components, plus 44 bytes for
-                       // the eleven int settings, plus the remaining 246 bytes taken by the three
+                       // the eleven int settings, plus the remaining 248 bytes taken by the three
                        // trailing strings with their length prefixes.
-                       if (fi.Length == 24576298) {
+                       if (fi.Length == 24576300) {
 
                            // Every calculated flag is dropped before any data is read. If reading
                            // throws part way, the arrays keep whatever was read so far, the flags
@@ -926,11 +926,11 @@ namespace FieldCalc01 {
                     // The last four characters of the chosen name are dropped as the extension.
                     // "field.png" gives field.png (the drawing), field_iso.png, field_dir.png,
                     // field_scr.png from G_comboplot01 and field_prn.png from G_comboplot02.
-                    string path1 = fi.DirectoryName + "\\" + tempstring.Substring(0, tempstring.Length - 4) + ".png";
-                    string path2 = fi.DirectoryName + "\\" + tempstring.Substring(0, tempstring.Length - 4) + "_iso.png";
-                    string path3 = fi.DirectoryName + "\\" + tempstring.Substring(0, tempstring.Length - 4) + "_dir.png";
-                    string path4 = fi.DirectoryName + "\\" + tempstring.Substring(0, tempstring.Length - 4) + "_scr.png";
-                    string path5 = fi.DirectoryName + "\\" + tempstring.Substring(0, tempstring.Length - 4) + "_prn.png";
+                    string path1 = Path.Combine(fi.DirectoryName, tempstring.Substring(0, tempstring.Length - 4) + ".png");
+                    string path2 = Path.Combine(fi.DirectoryName, tempstring.Substring(0, tempstring.Length - 4) + "_iso.png");
+                    string path3 = Path.Combine(fi.DirectoryName, tempstring.Substring(0, tempstring.Length - 4) + "_dir.png");
+                    string path4 = Path.Combine(fi.DirectoryName, tempstring.Substring(0, tempstring.Length - 4) + "_scr.png");
+                    string path5 = Path.Combine(fi.DirectoryName, tempstring.Substring(0, tempstring.Length - 4) + "_prn.png");
                     if (File.Exists(path1)) {
                         File.Delete(path1);
                     }
@@ -988,7 +988,7 @@ namespace FieldCalc01 {
                         FileInfo fi = new FileInfo(ofd.FileName);
                        // The same exact-length rule as ImportData applies here; a file of any
                        // other size is skipped without a message.
-                       if (fi.Length == 24576298) {
+                       if (fi.Length == 24576300) {
                            
                                using (BinaryReader reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))) {
                                    int test_4 = reader.ReadInt32();

@@ -1,7 +1,7 @@
 using System;
 namespace FieldCalc01
 {
-    public class Pic2Mag
+    public partial class Pic2Mag
     {
         /// <summary>
         /// These arrays are null until the constructor accepts an image.

@@ -5,6 +5,356 @@ namespace FieldCalc01
     public partial class Pic2Mag  //képből mágneses térerősség számítása
     {
         //--metódusok
+        /// <summary>
+        /// Prepares a calculation: records the number of threads for ProgressAmount and sets
+        /// every band's progress indicator back to 0.
+        /// </summary>
+        private void Preprocessing(int numberofthreads) //előkészítés, paraméter a szálak száma
+        {
+            Progressnumberofthreads = (byte)numberofthreads;
+            Progressindicator01 = 0;
+            Progressindicator02 = 0;
+            Progressindicator03 = 0;
+            Progressindicator04 = 0;
+            Progressindicator05 = 0;
+            Progressindicator06 = 0;
+            Progressindicator07 = 0;
+            Progressindicator08 = 0;
+            Progressindicator09 = 0;
+            Progressindicator10 = 0;
+            Progressindicator11 = 0;
+            Progressindicator12 = 0;
+            Progressindicator13 = 0;
+            Progressindicator14 = 0;
+            Progressindicator15 = 0;
+            Progressindicator16 = 0;
+        }
+
+        /// <summary>
+        /// The fraction of the calculation done, 0 to 1: the sum of the band indicators divided by
+        /// the number of threads times Progressnumberofsteps. It is 0 before any run.
+        /// </summary>
+        public float ProgressAmount()
+        {
+            if (Progressnumberofthreads == 0) { return 0.0f; }
+            int sum = Progressindicator01 + Progressindicator02 + Progressindicator03 + Progressindicator04 + Progressindicator05 + Progressindicator06 + Progressindicator07 + Progressindicator08 +
+                      Progressindicator09 + Progressindicator10 + Progressindicator11 + Progressindicator12 + Progressindicator13 + Progressindicator14 + Progressindicator15 + Progressindicator16;
+            return (float)sum / (float)(Progressnumberofthreads * Progressnumberofsteps);
+        }
+
+        /// <summary>
+        /// Sets the progress indicator of one band (1 to 16) to step.
+        /// </summary>
+        private void SetProgressindicator(int band, byte step)
+        {
+            switch (band)
+            {
+                case 1: Progressindicator01 = step; break;
+                case 2: Progressindicator02 = step; break;
+                case 3: Progressindicator03 = step; break;
+                case 4: Progressindicator04 = step; break;
+                case 5: Progressindicator05 = step; break;
+                case 6: Progressindicator06 = step; break;
+                case 7: Progressindicator07 = step; break;
+                case 8: Progressindicator08 = step; break;
+                case 9: Progressindicator09 = step; break;
+                case 10: Progressindicator10 = step; break;
+                case 11: Progressindicator11 = step; break;
+                case 12: Progressindicator12 = step; break;
+                case 13: Progressindicator13 = step; break;
+                case 14: Progressindicator14 = step; break;
+                case 15: Progressindicator15 = step; break;
+                case 16: Progressindicator16 = step; break;
+            }
+        }
+
+        /// <summary>
+        /// Adds the field of one band's magnets into finishimage. inputimage holds only that
+        /// band's palette pixels, turned by 180 degrees; every pixel is turned back to its true
+        /// place before its field is added. G_colorarray gives each pixel its sign (column 3),
+        /// type (column 4) and angle in degrees (column 5):
+        /// type 1 adds sign × P, the cached pair grid of cube_createunitgriddat_northsouth01;
+        /// type 3 adds sign × M, a single pole per layer; type 2 adds a dipole lying in the
+        /// picture, moment along sign × (sin a, -cos a), made of two poles of M 0.4 apart.
+        /// </summary>
+        private void engine01(byte[,,] inputimage, float[,,] finishimage, int band)
+        {
+            int i, j, k, l, s, x, y, px, py, r, gi, gj;
+            int lenx = inputimage.GetLength(0);
+            int leny = inputimage.GetLength(1);
+            int half = (int)halfmasterframe;
+            int pixelcount = 0; //a sáv színes pixeleinek száma
+            int pixeldone = 0;
+            bool needP = false, needM = false;
+            float sign, dx, dy, u, v, w, t;
+            float[,,] P = null;
+            float[,,] M = null;
+            // -1 marks a pixel that holds no palette colour.
+            int[,] paletterow = new int[lenx, leny];
+
+            for (i = 0; i < lenx; i++)
+            {
+                for (j = 0; j < leny; j++)
+                {
+                    paletterow[i, j] = -1;
+                    if (inputimage[i, j, 0] != 0 || inputimage[i, j, 1] != 0 || inputimage[i, j, 2] != 0)
+                    {
+                        for (r = 0; r < 372; r++)
+                        {
+                            if (inputimage[i, j, 0] == G_colorarray[r, 0] && inputimage[i, j, 1] == G_colorarray[r, 1] && inputimage[i, j, 2] == G_colorarray[r, 2])
+                            {
+                                paletterow[i, j] = r;
+                                pixelcount++;
+                                if (G_colorarray[r, 4] == 1) { needP = true; }
+                                if (G_colorarray[r, 4] != 1) { needM = true; }
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+
+            // A grid is made only when a pixel of this band needs it.
+            if (needP)
+            {
+                P = new float[masterframe, masterframe, 3];
+                cube_createunitgriddat_northsouth01(P, 1);
+            }
+            if (needM)
+            {
+                // The single pole grid: the same offsets and layers as the pair grid, with one
+                // charge per layer at height G_Zelta + s. It is not cached.
+                M = new float[masterframe, masterframe, 3];
+                for (k = -1; k < 2; k++)
+                {
+                    for (l = -1; l < 2; l++)
+                    {
+                        for (i = 0; i < masterframe; i++)
+                        {
+                            for (j = 0; j < masterframe; j++)
+                            {
+                                u = (float)i - halfmasterframe + (float)k;
+                                v = (float)j - halfmasterframe + (float)l;
+                                for (s = 0; s < G_Thickness + 1; s++)
+                                {
+                                    w = G_Zelta + (float)s;
+                                    t = u * u + v * v + w * w;
+                                    if (t != 0)
+                                    {
+                                        t = 1.0f / (t * (float)System.Math.Sqrt((double)t));
+                                        M[i, j, 0] = u * t + M[i, j, 0];
+                                        M[i, j, 1] = v * t + M[i, j, 1];
+                                        M[i, j, 2] = w * t + M[i, j, 2];
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            SetProgressindicator(band, 1);
+
+            for (i = 0; i < lenx; i++)
+            {
+                for (j = 0; j < leny; j++)
+                {
+                    r = paletterow[i, j];
+                    if (r < 0) { continue; }
+                    // The band arrays are turned by 180 degrees, so the true place is turned back.
+                    px = lenx - 1 - i;
+                    py = leny - 1 - j;
+                    sign = (float)G_colorarray[r, 3];
+                    dx = sign * (float)System.Math.Sin(G_colorarray[r, 5] * System.Math.PI / 180.0);
+                    dy = -sign * (float)System.Math.Cos(G_colorarray[r, 5] * System.Math.PI / 180.0);
+                    for (x = 0; x < lenx; x++)
+                    {
+                        gi = x - px + half;
+                        for (y = 0; y < leny; y++)
+                        {
+                            gj = y - py + half;
+                            if (G_colorarray[r, 4] == 1)
+                            {
+                                finishimage[x, y, 0] = sign * P[gi, gj, 0] + finishimage[x, y, 0];
+                                finishimage[x, y, 1] = sign * P[gi, gj, 1] + finishimage[x, y, 1];
+                                finishimage[x, y, 2] = sign * P[gi, gj, 2] + finishimage[x, y, 2];
+                            }
+                            else if (G_colorarray[r, 4] == 3)
+                            {
+                                finishimage[x, y, 0] = sign * M[gi, gj, 0] + finishimage[x, y, 0];
+                                finishimage[x, y, 1] = sign * M[gi, gj, 1] + finishimage[x, y, 1];
+                                finishimage[x, y, 2] = sign * M[gi, gj, 2] + finishimage[x, y, 2];
+                            }
+                            else
+                            {
+                                // The north pole lies ahead along the moment, the south pole
+                                // behind it, 0.2 each way.
+                                finishimage[x, y, 0] = 0.2f * (dx * (M[gi - 1, gj, 0] - M[gi + 1, gj, 0]) + dy * (M[gi, gj - 1, 0] - M[gi, gj + 1, 0])) + finishimage[x, y, 0];
+                                finishimage[x, y, 1] = 0.2f * (dx * (M[gi - 1, gj, 1] - M[gi + 1, gj, 1]) + dy * (M[gi, gj - 1, 1] - M[gi, gj + 1, 1])) + finishimage[x, y, 1];
+                                finishimage[x, y, 2] = 0.2f * (dx * (M[gi - 1, gj, 2] - M[gi + 1, gj, 2]) + dy * (M[gi, gj - 1, 2] - M[gi, gj + 1, 2])) + finishimage[x, y, 2];
+                            }
+                        }
+                    }
+                    pixeldone++;
+                    if (pixeldone == (pixelcount + 1) / 2) { SetProgressindicator(band, 2); }
+                }
+            }
+            SetProgressindicator(band, 3);
+        }
+
+        /// <summary>
+        /// The same steps as Process04 with a single band that takes every palette pixel, run on
+        /// the calling thread.
+        /// </summary>
+        public void Process01() //1 threades kiértékelés
+        {
+            if (!ValidInput) { return; } //nem érvényes input ==> no process
+            Preprocessing(1); //előkészítés, paraméter a szálak száma
+
+            int i, j, kimeszar2;
+            int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
+
+            if (!FieldCalculated)
+            {
+                byte[,,] inputimage01 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        G_finishimage01[i, j, 0] = 0.0f;
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 0];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 0];
+                        if (G_inputimage00[i, j, 0] != 0 || G_inputimage00[i, j, 1] != 0 || G_inputimage00[i, j, 2] != 0)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                                        inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                                        inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                engine01(inputimage01, G_finishimage01, 1);
+                FieldCalculated = true;
+            }
+        }
+
+        /// <summary>
+        /// The same steps as Process04 with two bands. Over 120 palette pixels the split column
+        /// moves so that each band gets about half of them; otherwise it is half the width.
+        /// </summary>
+        public void Process02() //2 threades kiértékelés
+        {
+            if (!ValidInput) { return; } //nem érvényes input ==> no process
+            Preprocessing(2); //előkészítés, paraméter a szálak száma
+
+            int i, j, chang, allchang, kimeszar2;
+            int kimeszar = G_inputlenghtx / 2;
+            int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
+
+            if (!FieldCalculated)
+            {
+                byte[,,] inputimage01 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                byte[,,] inputimage02 = new byte[G_inputlenghtx, G_inputlenghty, 3];
+                float[,,] finishimage02 = new float[G_inputlenghtx, G_inputlenghty, 3];
+                // The palette row of every pixel, -1 where it holds none.
+                int[,] paletterow = new int[G_inputlenghtx, G_inputlenghty];
+
+                chang = 0;
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        G_finishimage01[i, j, 0] = 0.0f;
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 0];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 0];
+                        paletterow[i, j] = -1;
+                        if (G_inputimage00[i, j, 0] != 0 || G_inputimage00[i, j, 1] != 0 || G_inputimage00[i, j, 2] != 0)
+                        {
+                            if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
+                            {
+                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                {
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    {
+                                        paletterow[i, j] = kimeszar2;
+                                        chang++;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                // The limit is the last column in which the running count is still below half.
+                if (chang > 120)
+                {
+                    kimeszar = 0;
+                    allchang = 0;
+                    for (i = 0; i < G_inputlenghtx; i++)
+                    {
+                        for (j = 0; j < G_inputlenghty; j++)
+                        {
+                            if (paletterow[i, j] >= 0) { allchang++; }
+                            if (allchang < (chang / 2) && kimeszar != i)
+                            {
+                                kimeszar = i;
+                            }
+                        }
+                    }
+                }
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        if (paletterow[i, j] >= 0 && i < kimeszar)
+                        {
+                            inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                            inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                            inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                        }
+                        if (paletterow[i, j] >= 0 && i >= kimeszar)
+                        {
+                            inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
+                            inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
+                            inputimage02[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
+                        }
+                    }
+                }
+
+                Thread th1 = new Thread(() => { engine01(inputimage01, G_finishimage01, 1); });
+                Thread th2 = new Thread(() => { engine01(inputimage02, finishimage02, 2); });
+                th1.Priority = ThreadPriority.BelowNormal;
+                th2.Priority = ThreadPriority.BelowNormal;
+                th1.Start();
+                Thread.Sleep(150);
+                th2.Start();
+                Thread.Sleep(150);
+                th1.Join();
+                th2.Join();
+
+                for (i = 0; i < G_inputlenghtx; i++)
+                {
+                    for (j = 0; j < G_inputlenghty; j++)
+                    {
+                        G_finishimage01[i, j, 0] = G_finishimage01[i, j, 0] + finishimage02[i, j, 0];
+                        G_finishimage01[i, j, 1] = G_finishimage01[i, j, 1] + finishimage02[i, j, 1];
+                        G_finishimage01[i, j, 2] = G_finishimage01[i, j, 2] + finishimage02[i, j, 2];
+                    }
+                }
+                FieldCalculated = true;
+            }
+        }
+
         public void Process04() //4 threades kiértékelés
         {
             // Nothing runs without valid input. The FieldCalculated guard below is checked only
