@@ -157,7 +157,10 @@ namespace FieldCalc01 {
                                     this.UploadBitmap(extrinsic, pic2mag.G_inputimage00);
                                     pic2mag.CleanImage();
                                     this.WriteBitMap(extrinsic, pic2mag.G_inputimage00);
-                                    this.LoadDisplay(extrinsic);
+                                    // A 32-bit copy is shown: libgdiplus under Mono draws no
+                                    // 24-bit bitmap on the screen.
+                                    this.LoadDisplay(new Bitmap(extrinsic));
+                                    extrinsic.Dispose();
                                 }
                             };
                                                             
