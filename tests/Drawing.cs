@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace FieldCalc01.Tests
 {
     /// <summary>
@@ -12,11 +10,6 @@ namespace FieldCalc01.Tests
     internal static class Drawing
     {
         public static readonly string Cache = NewFolder();
-
-        static Drawing()
-        {
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(Cache, true);
-        }
 
         public static string NewFolder()
         {
@@ -45,6 +38,23 @@ namespace FieldCalc01.Tests
             Pic2Mag pic2mag = new Pic2Mag(image, 3, 0) { PathToCache = Cache };
             pic2mag.Process01();
             return pic2mag;
+        }
+    }
+
+    /// <summary>
+    /// Every test class runs in this one collection, one after the other; the cache folder is
+    /// deleted when all have run.
+    /// </summary>
+    [CollectionDefinition("Cache")]
+    public class CacheCollection : ICollectionFixture<CacheFolder>
+    {
+    }
+
+    public sealed class CacheFolder : IDisposable
+    {
+        public void Dispose()
+        {
+            Directory.Delete(Drawing.Cache, true);
         }
     }
 }

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace FieldCalc01.Tests
 {
+    [Collection("Cache")]
     public class EngineTests
     {
         [Fact]

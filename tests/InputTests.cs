@@ -4,6 +4,7 @@ using Xunit;
 
 namespace FieldCalc01.Tests
 {
+    [Collection("Cache")]
     public class InputTests
     {
         [Theory]
