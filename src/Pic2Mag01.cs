@@ -79,7 +79,7 @@ namespace FieldCalc01
         /// </summary>
         private void engine01(byte[,,] inputimage, float[,,] finishimage, int band)
         {
-            int i, j, k, l, s, x, y, px, py, r, gi, gj;
+            int i, j, k, l, s, x, y, px, py, r, gi, gj, type;
             int lenx = inputimage.GetLength(0);
             int leny = inputimage.GetLength(1);
             int half = (int)halfmasterframe;
@@ -164,6 +164,7 @@ namespace FieldCalc01
                     px = lenx - 1 - i;
                     py = leny - 1 - j;
                     sign = (float)G_colorarray[r, 3];
+                    type = G_colorarray[r, 4];
                     dx = sign * (float)System.Math.Sin(G_colorarray[r, 5] * System.Math.PI / 180.0);
                     dy = -sign * (float)System.Math.Cos(G_colorarray[r, 5] * System.Math.PI / 180.0);
                     for (x = 0; x < lenx; x++)
@@ -172,13 +173,13 @@ namespace FieldCalc01
                         for (y = 0; y < leny; y++)
                         {
                             gj = y - py + half;
-                            if (G_colorarray[r, 4] == 1)
+                            if (type == 1)
                             {
                                 finishimage[x, y, 0] = sign * P[gi, gj, 0] + finishimage[x, y, 0];
                                 finishimage[x, y, 1] = sign * P[gi, gj, 1] + finishimage[x, y, 1];
                                 finishimage[x, y, 2] = sign * P[gi, gj, 2] + finishimage[x, y, 2];
                             }
-                            else if (G_colorarray[r, 4] == 3)
+                            else if (type == 3)
                             {
                                 finishimage[x, y, 0] = sign * M[gi, gj, 0] + finishimage[x, y, 0];
                                 finishimage[x, y, 1] = sign * M[gi, gj, 1] + finishimage[x, y, 1];
