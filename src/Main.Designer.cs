@@ -913,7 +913,7 @@ namespace FieldCalc01 {
             // 
             this.labelDiag_I.AutoSize = true;
             this.labelDiag_I.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.labelDiag_I.Font = new System.Drawing.Font("Lucida Console", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDiag_I.Font = new System.Drawing.Font("Lucida Console", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelDiag_I.Location = new System.Drawing.Point(1, 1);
             this.labelDiag_I.Margin = new System.Windows.Forms.Padding(1, 1, 1, 1);
             this.labelDiag_I.Name = "labelDiag_I";
@@ -926,7 +926,7 @@ namespace FieldCalc01 {
             // 
             this.labelDiag_J.AutoSize = true;
             this.labelDiag_J.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.labelDiag_J.Font = new System.Drawing.Font("Lucida Console", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDiag_J.Font = new System.Drawing.Font("Lucida Console", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelDiag_J.Location = new System.Drawing.Point(1, 15);
             this.labelDiag_J.Margin = new System.Windows.Forms.Padding(1, 1, 1, 1);
             this.labelDiag_J.Name = "labelDiag_J";
@@ -939,7 +939,7 @@ namespace FieldCalc01 {
             // 
             this.labelDiag_K.AutoSize = true;
             this.labelDiag_K.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.labelDiag_K.Font = new System.Drawing.Font("Lucida Console", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDiag_K.Font = new System.Drawing.Font("Lucida Console", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelDiag_K.Location = new System.Drawing.Point(1, 29);
             this.labelDiag_K.Margin = new System.Windows.Forms.Padding(1, 1, 1, 1);
             this.labelDiag_K.Name = "labelDiag_K";
