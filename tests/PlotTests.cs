@@ -68,6 +68,26 @@ namespace FieldCalc01.Tests
         }
 
         [Fact]
+        public void LibraryPlotsThatNoWindowCallsDrawToo()
+        {
+            Pic2Mag pic2mag = Disc();
+
+            pic2mag.ContourImageNotUsed(20, 3);
+            Assert.True(Lit(pic2mag.G_contourimage01) > 64 + 64);
+            Assert.Equal(255, pic2mag.G_contourimage01[29, 29, 2]);
+
+            pic2mag.ContourImageLogNotUsed(20, 10);
+            Assert.True(Lit(pic2mag.G_contourimage01) > 64 + 64);
+            Assert.Equal(255, pic2mag.G_contourimage01[29, 29, 2]);
+
+            pic2mag.StandardVectorsElectric(16);
+            Assert.True(Lit(pic2mag.G_magimage01) > 64 + 5);
+
+            pic2mag.StandardVectorsStreamElectric(8, 5);
+            Assert.True(Lit(pic2mag.G_magimage01) > 64 + 5);
+        }
+
+        [Fact]
         public void ShowBothFillsBothComboImages()
         {
             Pic2Mag pic2mag = Disc();
