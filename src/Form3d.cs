@@ -137,7 +137,8 @@ namespace FieldCalc01
 				string xtext = ArrayZLayerText.Text;
 				ArrayZLayerText.Text = "";
 				int value = -3000;
-				int.TryParse(xtext, out value);
+				// Bad text keeps the -3000 that fails the range check.
+				if (!int.TryParse(xtext, out value)) { value = -3000; }
 				// Accepted range -2000..2000.
 				if (value > -2001 && value < 2001)
 				{
@@ -281,7 +282,7 @@ namespace FieldCalc01
 				string xtext = FirstZToProcessText.Text;
 				FirstZToProcessText.Text = "";
 				int value = -3000;
-				int.TryParse(xtext, out value);
+				if (!int.TryParse(xtext, out value)) { value = -3000; }
 				// Accepted range -640..640, half of the largest cube.
 				if (value <= 640 && value >= -640)
 				{
@@ -323,7 +324,7 @@ namespace FieldCalc01
 				LastZToProcessText.Text = "";
 				int value = -3000;
 
-				int.TryParse(xtext, out value);
+				if (!int.TryParse(xtext, out value)) { value = -3000; }
 				if (value >= -640 && value <= 640)
 				{
 					LastZToProcessText.Text = "Last Z Layer -> " + value.ToString();
@@ -477,8 +478,8 @@ namespace FieldCalc01
 		private void StartProcessingClick(object sender, MouseEventArgs e)
 		{
 
-			// CancelProcessingNow is reset only by preprocessing, so after a cancel Start does
-			// nothing until Preprocessing is pressed again.
+			// CancelProcessingNow is reset by preprocessing and by an export, so after a cancel
+			// Start does nothing until one of them has run.
 			if (croppedinputimagegood && CancelProcessingNow == false)
 			{
 				StartProcessingButton.Enabled = false;
@@ -660,6 +661,8 @@ namespace FieldCalc01
 			{
 				ExportPOVRayButton.Enabled = false;
 				StartProcessingButton.Enabled = false;
+				// A cancel of an earlier job must not skip the slices of this export.
+				CancelProcessingNow = false;
 
 				ExportPOVRayButton.BackColor = Color.LightGreen;
 				StatusLineText.Text = "Export Running";
@@ -718,6 +721,7 @@ namespace FieldCalc01
 		private void POVExportDoWork(object sender, DoWorkEventArgs e)
 		{
 			int k;
+			int layerswritten = 0;
 			int Zlimit=109; //  this is the Z limit in the absence of better information
 
 			Byte SingleOutputChar;
@@ -760,8 +764,8 @@ namespace FieldCalc01
 							// Project_Z4600.dat.
 							string fLayer = "Project_Z" + Convert.ToString(k + 5000) + ".dat";
 							string inputFile = Path.GetFullPath(Path.Combine(GPathToProject, fLayer));
-							// Export stops at the first missing layer. The header written above is
-							// not revised.
+							// Export stops at the first missing layer. The header's Z size is set
+							// below to the slices written.
 							if (!File.Exists(inputFile)) { break; }
 
 							// reader is for the input.dat files
@@ -819,6 +823,7 @@ namespace FieldCalc01
 											}
 										} // for outputSizex
 									} // for outputSizey
+									layerswritten++;
 								}
 								fxname = inputReader.ReadString(); // until this bug is fixed kick off the file name from the end of the file so the reader/wrtier stay consistent
 								inputReader.Close();
@@ -827,15 +832,21 @@ namespace FieldCalc01
 					} // each z slice
 
 
+					// A cancel, a missing layer or a slice of another size leaves fewer slices than
+					// the header's Z size, so it is written again with the slices that are there.
+					pfile.Seek(4, SeekOrigin.Begin);
+					pfile.WriteByte((Byte)(layerswritten >> 8));
+					pfile.WriteByte((Byte)(layerswritten & 0x00FF));
 					pfile.Flush();
 					pfile.Close(); // after all of the itteration is complete , close the file
 				}
 			}
 			catch (Exception ex)
 			{
-				// Errors only reach the console. The worker still completes, and the form reports
-				// the export as finished.
+				// Errors go to the console and on to POVExportCompleted, which reports the export
+				// as failed.
 				Console.WriteLine("Exception caught in process: {0}", ex);
+				throw;
 			}
 
 		}
@@ -855,7 +866,7 @@ namespace FieldCalc01
 			POVExportTimer.Enabled = false;
 
 			ExportPOVRayButton.BackColor = GDefaultBackColor;
-			StatusLineText.Text = "Export Completed";
+			StatusLineText.Text = e.Error == null ? "Export Completed" : "Export Failed";
 			StatusLineText.ForeColor = GDefaultForeColor;
 			CancelProcessingButton.BackColor = GDefaultBackColor; 
 

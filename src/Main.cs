@@ -669,6 +669,7 @@ namespace FieldCalc01 {
                 // Re-enabled in ProcessingFinished; RunWorkerAsync throws if called while the
                 // worker is still busy.
                 CalcVectors.Enabled = false;
+                EnableDrawingControls(false);
                 // The drawing is rendered from the array and uploaded back before the worker
                 // starts, so the display and the array agree.
                 TempImage = new Bitmap(Resources.blank);               
@@ -682,6 +683,16 @@ namespace FieldCalc01 {
                 ProcessingBackGroundThread.RunWorkerAsync();    
             }
         }    
+
+
+
+        private void EnableDrawingControls(bool enabled) {
+            // The worker reads the drawing and the thickness and distance, and writes the field,
+            // so every control that changes one of them is off while it runs.
+            foreach (Control control in new Control[] { OpenFileButton, CreateDrawing, DrawDisc, DrawSquare, DrawUndo, SqaureSize, MagnetDistance, ImportDataButton, AddDataButton, DataClear }) {
+                control.Enabled = enabled;
+            }
+        }
 
 
 
@@ -959,6 +970,11 @@ namespace FieldCalc01 {
             else {
                 MessageBox.Show("All Three Plots; the Isolines, Directional, and Combination Plots need to be Calculated in order to Save the Files.", "Pic2Mag's Field Calculator");
             };
+            originalimage.Dispose();
+            isoimage.Dispose();
+            vectorimage.Dispose();
+            comboimage.Dispose();
+            combo2image.Dispose();
 
         }
 
@@ -1397,7 +1413,7 @@ namespace FieldCalc01 {
                             trackX = cx;
                             trackY = cy;
                             labelXY.Text = "X:" + cx.ToString() + " Y:" + cy.ToString();
-                            float diag_timeJ = -pic2mag.G_finishimage01[vcx, displaysize - vcy, 1];
+                            float diag_timeJ = pic2mag.G_finishimage01[vcx, displaysize - vcy, 1];
                             labelDiag_I.Text = "I:" + (pic2mag.G_finishimage01[vcx, displaysize - vcy, 0]).ToString("0.####E+0");
                             labelDiag_J.Text = "J:" + diag_timeJ.ToString("0.####E+0");
                             labelDiag_K.Text = "K:" + (pic2mag.G_finishimage01[vcx, displaysize - vcy, 2]).ToString("0.####E+0");
@@ -1692,8 +1708,10 @@ namespace FieldCalc01 {
 
             // Restores both the array and the display from the snapshot taken before the last
             // shape; the button then turns white again.
+            // The display gets a copy: LoadDisplay hands its bitmap on to be disposed by the next
+            // redraw, and UndoImage must stay usable for the next undo.
             this.UploadBitmap(UndoImage, pic2mag.G_inputimage00);
-            this.LoadDisplay(UndoImage);
+            this.LoadDisplay(new Bitmap(UndoImage));
             DrawUndo.BackColor = Color.FromArgb(255, 255, 255);
 
         this.ResetDrawFlag();
@@ -2237,7 +2255,7 @@ namespace FieldCalc01 {
                 CalcVectors.BackColor = Color.LightGreen;
             }
             TimeSpan time = TimeSpan.FromSeconds(processingtimer);
-            string str = string.Format("{0:D2}:{1:D2}", time.Minutes, time.Seconds);
+            string str = string.Format("{0:D2}:{1:D2}", (int)time.TotalMinutes, time.Seconds);
             // The fraction is shown as a truncated percentage, so 0.537 gives "53 %". It reuses
             // labelXY, which ProcessingFinished resets.
             float tempprogress = pic2mag.ProgressAmount();
@@ -2283,6 +2301,9 @@ namespace FieldCalc01 {
             CalcVectors.BackColor = Color.Violet;
 
             System.Media.SystemSounds.Beep.Play();
+            if (e.Error != null) {
+                MessageBox.Show("The Vector Field Calculation Failed: " + e.Error.Message, "Pic2Mag's Field Calculator");
+            }
 
             labelDiag_I.Text = "I:" + (pic2mag.G_finishimage01[640, 640, 0]).ToString("0.####E+0");
             labelDiag_J.Text = "J:" + (pic2mag.G_finishimage01[640, 640, 1]).ToString("0.####E+0");
@@ -2300,12 +2321,13 @@ namespace FieldCalc01 {
             }
 
             TimeSpan time = TimeSpan.FromSeconds(processingtimer);
-            string str = string.Format("{0:D2}:{1:D2}", time.Minutes, time.Seconds);
+            string str = string.Format("{0:D2}:{1:D2}", (int)time.TotalMinutes, time.Seconds);
             labelDiag_Time.Text = "Time -> " + str;
 
             // Cleared only after the final time is shown, so the next run starts from zero.
             processingtimer = 0;
             CalcVectors.Enabled = true;
+            EnableDrawingControls(true);
         }
 
 

@@ -516,7 +516,8 @@ namespace FieldCalc01
 		/// <summary>
 		/// Adds the current G_finishimage01 into the stored sum for one Z layer and writes the
 		/// total back. The file holds an Int32 width, an Int32 height, the Int32 version 109, then
-		/// width * height * 3 singles, then the file name string and three trailer strings.
+		/// width * height * 3 singles, row by row with x fastest as the df3 export reads them, then
+		/// the file name string and three trailer strings.
 		/// </summary>
 		public void WriteProjectFile(int ProjectZLayer)
 
@@ -585,9 +586,9 @@ namespace FieldCalc01
                 // inside the float data, and fileEnd will not normally equal filexy0.
                 if (reader.ReadInt32() == versionnumber && filex == G_inputlenghtx && filey == G_inputlenghty)
                 {
-                    for (mx = 0; mx < G_inputlenghtx; mx++)
+                    for (my = 0; my < G_inputlenghty; my++)
                     {
-                        for (my = 0; my < G_inputlenghty; my++)
+                        for (mx = 0; mx < G_inputlenghtx; mx++)
                         {
                             Rval = reader.ReadSingle();
                             Gval = reader.ReadSingle();
@@ -595,9 +596,9 @@ namespace FieldCalc01
                             // The sum is kept in G_finishimage01, so after this call it holds the
                             // accumulated total of all layers written so far, not just the current
                             // one.
-                            G_finishimage01[my, mx, 0] = Rval + G_finishimage01[my, mx, 0];
-                            G_finishimage01[my, mx, 1] = Gval + G_finishimage01[my, mx, 1];
-                            G_finishimage01[my, mx, 2] = Bval + G_finishimage01[my, mx, 2];
+                            G_finishimage01[mx, my, 0] = Rval + G_finishimage01[mx, my, 0];
+                            G_finishimage01[mx, my, 1] = Gval + G_finishimage01[mx, my, 1];
+                            G_finishimage01[mx, my, 2] = Bval + G_finishimage01[mx, my, 2];
                         }
                     }
                 }
@@ -626,13 +627,13 @@ namespace FieldCalc01
 
                     // The write order must match the read order above exactly, because the format
                     // has no per-value markers.
-                    for (mx = 0; mx < G_inputlenghtx; mx++)
+                    for (my = 0; my < G_inputlenghty; my++)
                     {
-                        for (my = 0; my < G_inputlenghty; my++)
+                        for (mx = 0; mx < G_inputlenghtx; mx++)
                         {
-                            writer.Write(G_finishimage01[my, mx, 0]); //Red
-                            writer.Write(G_finishimage01[my, mx, 1]);//Green
-                            writer.Write(G_finishimage01[my, mx, 2]); //Blue
+                            writer.Write(G_finishimage01[mx, my, 0]); //Red
+                            writer.Write(G_finishimage01[mx, my, 1]);//Green
+                            writer.Write(G_finishimage01[mx, my, 2]); //Blue
 
                         }
                     }

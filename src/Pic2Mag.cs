@@ -595,6 +595,10 @@ namespace FieldCalc01
             // cached (nonzero cube) builds and lowered after the lock is released.
             if (cube != 0)
             { Makinglibrary++; }
+            // A build that fails, such as on a full disk, gives up its lock, its count and its
+            // partial data file, as a timed-out builder does above, so no later caller waits on it.
+            try
+            {
             // The grid is cleared first because the loops below only add to it. Stale data from a
             // failed cache read would otherwise be summed in.
             for (i = 0; i < masterframe; i++)
@@ -718,6 +722,21 @@ namespace FieldCalc01
             if (cube != 0)
             {
                 Makinglibrary--;
+            }
+            }
+            catch
+            {
+                if (cube != 0)
+                {
+                    Makinglibrary--;
+                    try
+                    {
+                        System.IO.File.Delete(lockfile);
+                        System.IO.File.Delete(datfile);
+                    }
+                    catch { }
+                }
+                throw;
             }
         }
     }

@@ -121,6 +121,23 @@ namespace FieldCalc01.Tests
         }
 
         [Fact]
+        public void AFailedGridBuildLeavesNoLockForLaterCallersToWaitOn()
+        {
+            string cache = Drawing.NewFolder();
+            // A folder in the data file's place makes writing the grid fail.
+            Directory.CreateDirectory(Path.Combine(cache, "Pic2Mag_Z5003_5000_101000.dat"));
+            byte[,,] image = Drawing.Blank(64);
+            Drawing.Set(image, 32, 32, 0, 0, 255);
+            Pic2Mag pic2mag = new Pic2Mag(image, 3, 0) { PathToCache = cache };
+
+            Assert.ThrowsAny<Exception>(() => pic2mag.Process01());
+
+            Assert.False(File.Exists(Path.Combine(cache, "Pic2Mag_Z5003_5000_101000.lck")));
+            Assert.Equal(0, (int)pic2mag.Makinglibrary);
+            Directory.Delete(cache, true);
+        }
+
+        [Fact]
         public void ProgressAmountRunsFromZeroBeforeARunToOneAfterIt()
         {
             Pic2Mag pic2mag = new Pic2Mag(Spread(), 3, 0) { PathToCache = Drawing.Cache };

@@ -101,10 +101,20 @@ namespace FieldCalc01.Tests
             Assert.Equal(64 * 64, Lit(pic2mag.G_comboplot02));
         }
 
-        [Fact]
-        public void WriteProjectFileCalledTwiceForOneLayerHoldsTwiceTheField()
+        [Theory]
+        [InlineData(64)]
+        [InlineData(50)]
+        public void WriteProjectFileCalledTwiceForOneLayerHoldsTwiceTheField(int height)
         {
-            Pic2Mag pic2mag = Disc();
+            byte[,,] image = new byte[64, height, 3];
+            for (int x = 28; x < 36; x++)
+            {
+                for (int y = 20; y < 28; y++)
+                {
+                    Drawing.Set(image, x, y, 0, 0, 255);
+                }
+            }
+            Pic2Mag pic2mag = Drawing.Field(image);
             pic2mag.PathToProject01 = Drawing.NewFolder();
             float[,,] once = (float[,,])pic2mag.G_finishimage01.Clone();
 
@@ -113,14 +123,15 @@ namespace FieldCalc01.Tests
 
             using (BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(pic2mag.PathToProject01, "Project_Z5002.dat"))))
             {
-                Assert.Equal(new[] { 64, 64, 109 }, new[] { reader.ReadInt32(), reader.ReadInt32(), reader.ReadInt32() });
-                for (int mx = 0; mx < 64; mx++)
+                Assert.Equal(new[] { 64, height, 109 }, new[] { reader.ReadInt32(), reader.ReadInt32(), reader.ReadInt32() });
+                // Row by row with x fastest, the order the df3 export reads.
+                for (int y = 0; y < height; y++)
                 {
-                    for (int my = 0; my < 64; my++)
+                    for (int x = 0; x < 64; x++)
                     {
                         for (int c = 0; c < 3; c++)
                         {
-                            Assert.Equal(2 * once[my, mx, c], reader.ReadSingle());
+                            Assert.Equal(2 * once[x, y, c], reader.ReadSingle());
                         }
                     }
                 }
