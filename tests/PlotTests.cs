@@ -7,9 +7,9 @@ namespace FieldCalc01.Tests
     [Collection("Cache")]
     public class PlotTests
     {
-        private static Pic2Mag Disc()
+        private static Pic2Mag Disc(int height = 64)
         {
-            byte[,,] image = Drawing.Blank(64);
+            byte[,,] image = new byte[64, height, 3];
             for (int x = 28; x < 36; x++)
             {
                 for (int y = 28; y < 36; y++)
@@ -106,15 +106,7 @@ namespace FieldCalc01.Tests
         [InlineData(50)]
         public void WriteProjectFileCalledTwiceForOneLayerHoldsTwiceTheField(int height)
         {
-            byte[,,] image = new byte[64, height, 3];
-            for (int x = 28; x < 36; x++)
-            {
-                for (int y = 20; y < 28; y++)
-                {
-                    Drawing.Set(image, x, y, 0, 0, 255);
-                }
-            }
-            Pic2Mag pic2mag = Drawing.Field(image);
+            Pic2Mag pic2mag = Disc(height);
             pic2mag.PathToProject01 = Drawing.NewFolder();
             float[,,] once = (float[,,])pic2mag.G_finishimage01.Clone();
 
