@@ -211,7 +211,7 @@ namespace FieldCalc01
             if (!ValidInput) { return; } //nem érvényes input ==> no process
             Preprocessing(1); //előkészítés, paraméter a szálak száma
 
-            int i, j, kimeszar2;
+            int i, j, row;
             int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
 
             if (!FieldCalculated)
@@ -229,9 +229,9 @@ namespace FieldCalc01
                         {
                             if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                             {
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                for (row = 0; row < 372; row++)
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
                                         inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                         inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
@@ -257,8 +257,8 @@ namespace FieldCalc01
             if (!ValidInput) { return; } //nem érvényes input ==> no process
             Preprocessing(2); //előkészítés, paraméter a szálak száma
 
-            int i, j, chang, allchang, kimeszar2;
-            int kimeszar = G_inputlenghtx / 2;
+            int i, j, palettecount, runningcount, row;
+            int limit1 = G_inputlenghtx / 2;
             int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
 
             if (!FieldCalculated)
@@ -269,7 +269,7 @@ namespace FieldCalc01
                 // The palette row of every pixel, -1 where it holds none.
                 int[,] paletterow = new int[G_inputlenghtx, G_inputlenghty];
 
-                chang = 0;
+                palettecount = 0;
                 for (i = 0; i < G_inputlenghtx; i++)
                 {
                     for (j = 0; j < G_inputlenghty; j++)
@@ -282,12 +282,12 @@ namespace FieldCalc01
                         {
                             if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                             {
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                for (row = 0; row < 372; row++)
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
-                                        paletterow[i, j] = kimeszar2;
-                                        chang++;
+                                        paletterow[i, j] = row;
+                                        palettecount++;
                                         break;
                                     }
                                 }
@@ -297,18 +297,18 @@ namespace FieldCalc01
                 }
 
                 // The limit is the last column in which the running count is still below half.
-                if (chang > 120)
+                if (palettecount > 120)
                 {
-                    kimeszar = 0;
-                    allchang = 0;
+                    limit1 = 0;
+                    runningcount = 0;
                     for (i = 0; i < G_inputlenghtx; i++)
                     {
                         for (j = 0; j < G_inputlenghty; j++)
                         {
-                            if (paletterow[i, j] >= 0) { allchang++; }
-                            if (allchang < (chang / 2) && kimeszar != i)
+                            if (paletterow[i, j] >= 0) { runningcount++; }
+                            if (runningcount < (palettecount / 2) && limit1 != i)
                             {
-                                kimeszar = i;
+                                limit1 = i;
                             }
                         }
                     }
@@ -317,13 +317,13 @@ namespace FieldCalc01
                 {
                     for (j = 0; j < G_inputlenghty; j++)
                     {
-                        if (paletterow[i, j] >= 0 && i < kimeszar)
+                        if (paletterow[i, j] >= 0 && i < limit1)
                         {
                             inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                             inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                             inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                         }
-                        if (paletterow[i, j] >= 0 && i >= kimeszar)
+                        if (paletterow[i, j] >= 0 && i >= limit1)
                         {
                             inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                             inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
@@ -366,17 +366,17 @@ namespace FieldCalc01
 
             int i; //ciklusváltozó x-re
             int j; //ciklusváltozó y-ra
-            int chang; //szín számláló
-            int allchang; //összes szín számláló
-            int kimeszar2; //tetszőleges változó, minden ciklusban más és mindig végén nullázódik
+            int palettecount; //szín számláló
+            int runningcount; //összes szín számláló
+            int row; //tetszőleges változó, minden ciklusban más és mindig végén nullázódik
             // This is the fallback band width, used when too few palette pixels are found. Integer
             // division gives width 1000 → 250, so the bands start at columns 0, 250, 500 and 750.
             // Any remainder columns go to the last band (width 1003 → the last band covers
             // 750..1002).
             int section = G_inputlenghtx / 4; //a bemeneti kép minden egyes darabja
-            int kimeszar; //a limit, tetszőleges változó, mindig más
-            int kimeszar3; //a limit, tetszőleges változó, mindig más
-            int kimeszar4; //a limit, tetszőleges változó, mindig más
+            int limit1; //a limit, tetszőleges változó, mindig más
+            int limit2; //a limit, tetszőleges változó, mindig más
+            int limit3; //a limit, tetszőleges változó, mindig más
             int numx = G_inputlenghtx - 1; //kimeneti kép szelessége
             int numy = G_inputlenghty - 1; //kimeneti kép magassága
 
@@ -434,13 +434,13 @@ namespace FieldCalc01
                     }
                 }
 
-                // Both counters must start at zero. chang is the total number of palette pixels.
-                // allchang is reused as a running count in the balancing scan.
-                allchang = 0;  //összes szint számláló alaphelyzete 0
-                chang = 0;  //szín számláló alaphelyzete 0
-                kimeszar = section; //limitek alapértéke
-                kimeszar3 = 2 * section; 
-                kimeszar4 = 3 * section;
+                // Both counters must start at zero. palettecount is the total number of palette pixels,
+                // runningcount the running count of the balancing scan.
+                runningcount = 0;  //összes szint számláló alaphelyzete 0
+                palettecount = 0;  //szín számláló alaphelyzete 0
+                limit1 = section; //limitek alapértéke
+                limit2 = 2 * section; 
+                limit3 = 3 * section;
 
                 for (i = 0; i < G_inputlenghtx; i++) //bemeneti kép végigtásztálása
                 {  
@@ -455,11 +455,11 @@ namespace FieldCalc01
                                 // and exactly matches one of the 372 rows of G_colorarray. The
                                 // break stops at the first match, so a colour listed twice is
                                 // still counted once.
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++) //fekete-fehértő eltérő-e?
+                                for (row = 0; row < 372; row++) //fekete-fehértő eltérő-e?
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
-                                        chang++; //szín számláló növelése
+                                        palettecount++; //szín számláló növelése
                                         break;  //ha eltér
                                     }
                                 }
@@ -471,14 +471,14 @@ namespace FieldCalc01
                 // Below 121 palette pixels, the equal-width columns from section are kept. Above
                 // that, the limits are moved so that each band gets about a quarter of the palette
                 // pixels.
-                if (chang > 120) //szabályozó
+                if (palettecount > 120) //szabályozó
                 {
                     //Szimmetrikusság keresése
-                    kimeszar = 0;
+                    limit1 = 0;
                     // The limits restart at 0 so that the scan below can push each one forward to
                     // the column where its share of pixels is reached.
-                    kimeszar3 = 0;
-                    kimeszar4 = 0;
+                    limit2 = 0;
+                    limit3 = 0;
 
                     // The scan must walk columns in the outer loop and rows in the inner loop, the
                     // same order as the counting scan. The running count then grows column by
@@ -493,11 +493,11 @@ namespace FieldCalc01
                             {          
                                 if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                                 {
-                                    for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)//fekete-fehértő eltérő-e?
+                                    for (row = 0; row < 372; row++)//fekete-fehértő eltérő-e?
                                     {
-                                        if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                        if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                         {
-                                            allchang++; //szín számláló növelése
+                                            runningcount++; //szín számláló növelése
                                             break;  //ha eltér
                                         }
                                     }
@@ -505,29 +505,29 @@ namespace FieldCalc01
                             }
 
                             // Each limit takes the index of the last column in which the running
-                            // count was still below its share. chang / 4 is an integer division,
-                            // so chang = 401 gives a share of 100. If the 100th palette pixel lies
-                            // in column 37, then kimeszar = 37, and that column goes to band 2.
-                            if (allchang < (chang / 4)) //összes szín kisebb mint összes szín / 4 És a korábbi limit érték nem egyenlő X változóval, ez utóbbi ellenőrzi, hogy fog-e érvényesülni az IF
+                            // count was still below its share. palettecount / 4 is an integer division,
+                            // so palettecount = 401 gives a share of 100. If the 100th palette pixel lies
+                            // in column 37, then limit1 = 37, and that column goes to band 2.
+                            if (runningcount < (palettecount / 4)) //összes szín kisebb mint összes szín / 4 És a korábbi limit érték nem egyenlő X változóval, ez utóbbi ellenőrzi, hogy fog-e érvényesülni az IF
                             {
-                                if (kimeszar != i)
+                                if (limit1 != i)
                                 {
-                                    kimeszar = i; //limit felülírása
+                                    limit1 = i; //limit felülírása
                                 }
                             }
-                            // A limit can never be lower than the one before it, because allchang
-                            // < 2 × share holds wherever allchang < share holds. So kimeszar ≤
-                            // kimeszar3 ≤ kimeszar4, and the four independent ifs below place
+                            // A limit can never be lower than the one before it, because runningcount
+                            // < 2 × share holds wherever runningcount < share holds. So limit1 ≤
+                            // limit2 ≤ limit3, and the four independent ifs below place
                             // every pixel in exactly one band.
-                            if (allchang < ((2 * (chang / 4))) && kimeszar3 != i)
+                            if (runningcount < ((2 * (palettecount / 4))) && limit2 != i)
                             {
-                                kimeszar3 = i; //limit felülírása
+                                limit2 = i; //limit felülírása
                             }
                             // The last band has no upper limit. Whatever is left over, including
-                            // pixels lost to the rounding of chang / 4, goes to band 4.
-                            if (allchang < ((3 * (chang / 4))) && kimeszar4 != i)
+                            // pixels lost to the rounding of palettecount / 4, goes to band 4.
+                            if (runningcount < ((3 * (palettecount / 4))) && limit3 != i)
                             {
-                                kimeszar4 = i;
+                                limit3 = i;
                             }//limit felülírása
 
                         }
@@ -537,18 +537,18 @@ namespace FieldCalc01
                 {
                     for (j = 0; j < G_inputlenghty; j++)
                     {
-                        // allchang is reused here as a per-pixel flag: 1 if the pixel is a palette
+                        // runningcount is reused here as a per-pixel flag: 1 if the pixel is a palette
                         // colour, 0 otherwise. It must be reset for every pixel.
-                        allchang = 0; //alap 0
+                        runningcount = 0; //alap 0
                         if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
                         {
                             if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                             {
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++) //fekete-fehértő eltérő-e?
+                                for (row = 0; row < 372; row++) //fekete-fehértő eltérő-e?
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
-                                        allchang++;
+                                        runningcount++;
                                         break;  //ha eltér
                                     }
                                 }
@@ -556,10 +556,10 @@ namespace FieldCalc01
                         }
                         // Only palette pixels are copied. All other positions in the band arrays
                         // keep the zero set above.
-                        if (allchang > 0) //ha eltérés van akkor
+                        if (runningcount > 0) //ha eltérés van akkor
                         {
                             //input a limitektől függően
-                            if (i < kimeszar)
+                            if (i < limit1)
                             {
                                 // The band arrays are written at [numx - i, numy - j], which turns
                                 // the image by 180 degrees. With width 1000, column 0 lands at
@@ -570,19 +570,19 @@ namespace FieldCalc01
                             }
                             // The conditions use half-open ranges [low, high). A column equal to a
                             // limit belongs to the higher band.
-                            if (i >= kimeszar && i < kimeszar3)
+                            if (i >= limit1 && i < limit2)
                             {
                                 inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage02[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            if (i >= kimeszar3 && i < kimeszar4)
+                            if (i >= limit2 && i < limit3)
                             {
                                 inputimage03[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage03[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage03[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            if (i >= kimeszar4)
+                            if (i >= limit3)
                             {
                                 inputimage04[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage04[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
@@ -664,10 +664,10 @@ namespace FieldCalc01
             Preprocessing(6); //előkészítés, paraméter a szálak száma
 
             //Hogy mit min mikor ki hová miért és mi lesz itt lásd process04 de strukturausabb és sok inicializálási zársz
-            int i, j, chang, allchang, kimeszar2;
+            int i, j, palettecount, runningcount, row;
             // The fallback band width is width / 6. Width 1200 gives limits 200, 400, 600, 800 and
             // 1000, and the sixth band takes any remainder columns.
-            int section = G_inputlenghtx / 6,kimeszar, kimeszar3, kimeszar4, kimeszar5, kimeszar6;
+            int section = G_inputlenghtx / 6,limit1, limit2, limit3, limit4, limit5;
             int numx = G_inputlenghtx - 1, numy = G_inputlenghty - 1;
 
             if (!FieldCalculated)
@@ -728,13 +728,13 @@ namespace FieldCalc01
                     }
                 }
 
-                allchang = 0;
-                chang = 0;
-                kimeszar = section;
-                kimeszar3 = 2 * section;
-                kimeszar4 = 3 * section;
-                kimeszar5 = 4 * section;
-                kimeszar6 = 5 * section;
+                runningcount = 0;
+                palettecount = 0;
+                limit1 = section;
+                limit2 = 2 * section;
+                limit3 = 3 * section;
+                limit4 = 4 * section;
+                limit5 = 5 * section;
 
                 for (i = 0; i < G_inputlenghtx; i++)
                 {
@@ -744,11 +744,11 @@ namespace FieldCalc01
                         {
                             if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                             {
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                for (row = 0; row < 372; row++)
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
-                                        chang++;
+                                        palettecount++;
                                         break;
                                     }
                                 }
@@ -759,13 +759,13 @@ namespace FieldCalc01
 
                 // With 600 palette pixels the share is 600 / 6 = 100. The limits are the columns
                 // where the running count reaches 100, 200, 300, 400 and 500.
-                if (chang > 150)
+                if (palettecount > 150)
                 {
-                    kimeszar = 0;
-                    kimeszar3 = 0;
-                    kimeszar4 = 0;
-                    kimeszar5 = 0;
-                    kimeszar6 = 0;
+                    limit1 = 0;
+                    limit2 = 0;
+                    limit3 = 0;
+                    limit4 = 0;
+                    limit5 = 0;
 
                     for (i = 0; i < G_inputlenghtx; i++)
                     {
@@ -775,11 +775,11 @@ namespace FieldCalc01
                             {
                                 if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                                 {
-                                    for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                    for (row = 0; row < 372; row++)
                                     {
-                                        if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                        if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                         {
-                                            allchang++;
+                                            runningcount++;
                                             break;
                                         }
                                     }
@@ -789,25 +789,25 @@ namespace FieldCalc01
                             // The same rule as in Process04 applies here. Each later limit is at
                             // least the one before it, because a smaller running-count bound
                             // implies every larger one.
-                            if (allchang < (chang / 6) && kimeszar != i)
+                            if (runningcount < (palettecount / 6) && limit1 != i)
                             {
-                                kimeszar = i;
+                                limit1 = i;
                             }
-                            if (allchang < ((2 * (chang / 6))) && kimeszar3 != i)
+                            if (runningcount < ((2 * (palettecount / 6))) && limit2 != i)
                             {
-                                kimeszar3 = i;
+                                limit2 = i;
                             }
-                            if (allchang < ((3 * (chang / 6))) && kimeszar4 != i)
+                            if (runningcount < ((3 * (palettecount / 6))) && limit3 != i)
                             {
-                                kimeszar4 = i;
+                                limit3 = i;
                             }
-                            if (allchang < ((4 * (chang / 6))) && kimeszar5 != i)
+                            if (runningcount < ((4 * (palettecount / 6))) && limit4 != i)
                             {
-                                kimeszar5 = i;
+                                limit4 = i;
                             }
-                            if (allchang < ((5 * (chang / 6))) && kimeszar6 != i)
+                            if (runningcount < ((5 * (palettecount / 6))) && limit5 != i)
                             {
-                                kimeszar6 = i;
+                                limit5 = i;
                             }
                         }
                     }
@@ -816,57 +816,57 @@ namespace FieldCalc01
                 {
                     for (j = 0; j < G_inputlenghty; j++)
                     {
-                        allchang = 0;
+                        runningcount = 0;
                         if (G_inputimage00[i, j, 0] != 0.0f || G_inputimage00[i, j, 1] != 0.0f || G_inputimage00[i, j, 2] != 0.0f)
                         {
                             if (G_inputimage00[i, j, 0] != 255 || G_inputimage00[i, j, 1] != 255 || G_inputimage00[i, j, 2] != 255)
                             {
-                                for (kimeszar2 = 0; kimeszar2 < 372; kimeszar2++)
+                                for (row = 0; row < 372; row++)
                                 {
-                                    if (G_inputimage00[i, j, 0] == G_colorarray[kimeszar2, 0] && G_inputimage00[i, j, 1] == G_colorarray[kimeszar2, 1] && G_inputimage00[i, j, 2] == G_colorarray[kimeszar2, 2])
+                                    if (G_inputimage00[i, j, 0] == G_colorarray[row, 0] && G_inputimage00[i, j, 1] == G_colorarray[row, 1] && G_inputimage00[i, j, 2] == G_colorarray[row, 2])
                                     {
-                                        allchang++;
+                                        runningcount++;
                                         break;
                                     }
                                 }
                             }
                         }
-                        if (allchang > 0)
+                        if (runningcount > 0)
                         {
                             // The else-if chain stops at the first matching band. Since the limits
                             // never decrease, this gives the same result as the independent ifs in
                             // Process04.
-                            if (i < kimeszar)
+                            if (i < limit1)
                             {
                                 inputimage01[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage01[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage01[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            else if (i >= kimeszar && i < kimeszar3)
+                            else if (i >= limit1 && i < limit2)
                             {
                                 inputimage02[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage02[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage02[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            else if (i >= kimeszar3 && i < kimeszar4)
+                            else if (i >= limit2 && i < limit3)
                             {
                                 inputimage03[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage03[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage03[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            else if (i >= kimeszar4 && i < kimeszar5)
+                            else if (i >= limit3 && i < limit4)
                             {
                                 inputimage04[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage04[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage04[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            else if (i >= kimeszar5 && i < kimeszar6)
+                            else if (i >= limit4 && i < limit5)
                             {
                                 inputimage05[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage05[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
                                 inputimage05[numx - i, numy - j, 2] = G_inputimage00[i, j, 2];
                             }
-                            else if (i >= kimeszar6)
+                            else if (i >= limit5)
                             {
                                 inputimage06[numx - i, numy - j, 0] = G_inputimage00[i, j, 0];
                                 inputimage06[numx - i, numy - j, 1] = G_inputimage00[i, j, 1];
