@@ -41,17 +41,17 @@ namespace FieldCalc01
 		private bool GPOVClippingGood = true;
 
 		private int GPOVNumberOfLayers = 10;
-		private bool GPOVNumberofLayers = true;
+		private bool GPOVNumberOfLayersGood = true;
 
 		private int GPOVLineLength = 15;
-		private bool GPOVLineLenthGood = true;
+		private bool GPOVLineLengthGood = true;
 
 		private long GClockTimer = 0;
 
 		private Color GDefaultBackColor = Color.Green;
 		private Color GDefaultForeColor = Color.Green;
 
-		public Form RefToForm1 { get; set; }
+		public Form RefToMain { get; set; }
 		public byte[,,] fullinputimage { get; set; }
 
 		public Form3d()
@@ -76,9 +76,9 @@ namespace FieldCalc01
 
 		private void Exit3dClick(object sender, EventArgs e)
 		{
-			// RefToForm1 must be set by the caller before this form is shown.
+			// RefToMain must be set by the caller before this form is shown.
 			Close();
-			RefToForm1.Show();
+			RefToMain.Show();
 		}
 
 		private void PathToProjectDirectoryKeyDown(object sender, KeyEventArgs e)
@@ -432,8 +432,8 @@ namespace FieldCalc01
 					&& GLastZtoProcessGood
 					&& GPOVScalingGood
 					&& GPOVClippingGood 
-					&& GPOVNumberofLayers
-					&& GPOVLineLenthGood
+					&& GPOVNumberOfLayersGood
+					&& GPOVLineLengthGood
 			)
 			{
 				PreprocessingButton.BackColor = Color.LightGreen;
@@ -527,10 +527,10 @@ namespace FieldCalc01
 				// end, and the loop then spins through the rest without work.
 				if (CancelProcessingNow == false)
 				{
-					Ex.ClearAccumlatorButNotInput();
+					Ex.ClearAccumulatorButNotInput();
 					// The offset is taken from the image layer. With the image at Z 10, layer 15
 					// gives 5.
-					Ex.G_Zelta = -GZLayerForImage + j;
+					Ex.G_Distance = -GZLayerForImage + j;
 					Ex.Process01();
 					Ex.WriteProjectFile(j);
 					// Progress is the highest layer any thread has finished, so the display can

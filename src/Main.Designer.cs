@@ -226,7 +226,7 @@ namespace FieldCalc01 {
             this.PlotIsoLines.TabIndex = 3;
             this.PlotIsoLines.Text = "Plot Iso Potential Lines";
             this.PlotIsoLines.UseVisualStyleBackColor = false;
-            this.PlotIsoLines.MouseDown += new System.Windows.Forms.MouseEventHandler(this.iospotential_event);
+            this.PlotIsoLines.MouseDown += new System.Windows.Forms.MouseEventHandler(this.isopotential_event);
             // 
             // CreateDrawing
             // 
@@ -876,7 +876,7 @@ namespace FieldCalc01 {
             this.textBoxXY.MouseClick += new System.Windows.Forms.MouseEventHandler(this.textBoxClear_Event);
             this.textBoxXY.Enter += new System.EventHandler(this.textBoxXY_gainfocus_event);
             this.textBoxXY.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxXY_Key_Event);
-            this.textBoxXY.Leave += new System.EventHandler(this.textBoxXY_loosefocus_event);
+            this.textBoxXY.Leave += new System.EventHandler(this.textBoxXY_losefocus_event);
             // 
             // labelXY
             // 
@@ -1138,7 +1138,7 @@ namespace FieldCalc01 {
             this.ExitAppButton.TabIndex = 17;
             this.ExitAppButton.Text = "Exit";
             this.ExitAppButton.UseVisualStyleBackColor = false;
-            this.ExitAppButton.Click += new System.EventHandler(this.ExitAppication);
+            this.ExitAppButton.Click += new System.EventHandler(this.ExitApplication);
             // 
             // Enter3dFormButton
             // 

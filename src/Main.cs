@@ -59,7 +59,7 @@ namespace FieldCalc01 {
 
         public Main() {
             InitializeComponent();
-            pic2mag.ClearAccumlator();
+            pic2mag.ClearAccumulator();
         }
 
 
@@ -153,7 +153,7 @@ namespace FieldCalc01 {
                                     // Order: clear, copy pixels into the array, run CleanImage on
                                     // the array, then write the array back into the same bitmap,
                                     // so the display shows what the calculation will use.
-                                    pic2mag.ClearAccumlator();
+                                    pic2mag.ClearAccumulator();
                                     this.UploadBitmap(extrinsic, pic2mag.G_inputimage00);
                                     pic2mag.CleanImage();
                                     this.WriteBitMap(extrinsic, pic2mag.G_inputimage00);
@@ -699,7 +699,7 @@ namespace FieldCalc01 {
 
 
 
-        private void ExitAppication(object sender, System.EventArgs e) {
+        private void ExitApplication(object sender, System.EventArgs e) {
             ResetDrawFlag();           
             if (System.Windows.Forms.MessageBox.Show("Close Field Calculator?", "Pic2Mag's Field Calculator", MessageBoxButtons.YesNo,
                  System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
@@ -818,7 +818,7 @@ namespace FieldCalc01 {
                            // Every calculated flag is dropped before any data is read. If reading
                            // throws part way, the arrays keep whatever was read so far, the flags
                            // stay false, and the catch below only shows the message.
-                           pic2mag.ClearAccumlator();
+                           pic2mag.ClearAccumulator();
                            pic2mag.FieldCalculated = false;
                            pic2mag.IsopotentialsCalculated = false;
                            pic2mag.StandardVectorsCalculated = false;
@@ -893,7 +893,7 @@ namespace FieldCalc01 {
                                pic2mag.G_Thickness = tracknumberlayers-1;
                                // The distance is passed in millimetres unchanged, as in
                                // MagnetDistance_Event.
-                               pic2mag.G_Zelta = trackMagneticDistance;
+                               pic2mag.G_Distance = trackMagneticDistance;
                            };
                    }
                    
@@ -1236,7 +1236,7 @@ namespace FieldCalc01 {
                 trackMagneticDistance = MagnetDistance.Value;
                 labelMagnetDistance.Text = "Distance " + trackMagneticDistance.ToString() + "mm";
                 // Passed in millimetres unchanged.
-                pic2mag.G_Zelta = trackMagneticDistance;
+                pic2mag.G_Distance = trackMagneticDistance;
                 pic2mag.FieldCalculated = false;
                 pic2mag.IsopotentialsCalculated = false;
                 pic2mag.ComboPlotCalculated = false;
@@ -1536,7 +1536,7 @@ namespace FieldCalc01 {
 
 
 
-        private void textBoxXY_loosefocus_event(object sender, System.EventArgs e) {
+        private void textBoxXY_losefocus_event(object sender, System.EventArgs e) {
             this.textBoxXY.Text = "X,Y";
         }
 
@@ -1548,7 +1548,7 @@ namespace FieldCalc01 {
               this.RefreshDisplay();
               if (pic2mag.FieldCalculated == true) {
                 // Runs only when a field exists, before the drawing is changed.
-                pic2mag.ClearAccumlatorButNotInput();
+                pic2mag.ClearAccumulatorButNotInput();
             }
               // Pressing again turns the mode off, and turning it on turns square mode off, so at
               // most one draw mode is active.
@@ -1569,7 +1569,7 @@ namespace FieldCalc01 {
         private void DrawSquare_Event(object sender, System.EventArgs e) {
               this.RefreshDisplay();
               if (pic2mag.FieldCalculated == true) {
-                pic2mag.ClearAccumlatorButNotInput();
+                pic2mag.ClearAccumulatorButNotInput();
             }
               // Mirror of DrawDisc_Event with the two flags swapped.
               if (drawsquaretrigger == false) {
@@ -1594,7 +1594,7 @@ namespace FieldCalc01 {
             string Warning1 = "Clear Vector Data? ";
             string Warning2 = "Pic2Mag's Field Calculator";
             if (MessageBox.Show(Warning1, Warning2, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                pic2mag.ClearAccumlator();
+                pic2mag.ClearAccumulator();
                 this.TempImage = new Bitmap(Resources.blank);
                 LoadedImage = new Bitmap(Resources.blank);
                 this.LoadDisplay(this.TempImage);
@@ -2034,7 +2034,7 @@ namespace FieldCalc01 {
 
           if (e.Button == MouseButtons.Left) {
             ResetDrawFlag();
-            pic2mag.ClearAccumlator();
+            pic2mag.ClearAccumulator();
 
             Bitmap tempbitmap = TempImage;
             Bitmap tempbitmap2 = LoadedImage;
@@ -2062,7 +2062,7 @@ namespace FieldCalc01 {
          if (e.Button == MouseButtons.Right) {
 
                 ResetDrawFlag();
-                pic2mag.ClearAccumlator();
+                pic2mag.ClearAccumulator();
 
                 Bitmap tempbitmap = TempImage;
                 Bitmap tempbitmap2 = LoadedImage;
@@ -2154,7 +2154,7 @@ namespace FieldCalc01 {
 
                                      
                     // Same order as OpenFile: upload, CleanImage, write back, display.
-                    pic2mag.ClearAccumlator();
+                    pic2mag.ClearAccumulator();
                     this.UploadBitmap(LoadedImage, pic2mag.G_inputimage00);
                     pic2mag.CleanImage();
                     this.WriteBitMap(LoadedImage, pic2mag.G_inputimage00);
@@ -2180,7 +2180,7 @@ namespace FieldCalc01 {
 
 
 
-        private void iospotential_event (object sender, MouseEventArgs e) {
+        private void isopotential_event (object sender, MouseEventArgs e) {
             // Runs for any mouse button, before the button is checked.
             ResetDrawFlag();
 
@@ -2224,10 +2224,10 @@ namespace FieldCalc01 {
                 }
             }
             Form3d Window_3D = new Form3d();
-            Window_3D.RefToForm1 = this;
+            Window_3D.RefToMain = this;
             Window_3D.fullinputimage = shapes;
             // Main is hidden, not closed, and Form3d keeps a reference back to it through
-            // RefToForm1.
+            // RefToMain.
             this.Hide();
             Window_3D.Show();
         }

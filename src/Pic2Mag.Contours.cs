@@ -802,7 +802,7 @@ namespace FieldCalc01
         /// This method clears the accumulator and the image arrays as well as related flags
         /// </summary>
 
-        public void ClearAccumlator()
+        public void ClearAccumulator()
         {
             if (!ValidInput) //No valid dataset has yet been loaded
             { return; }
@@ -834,7 +834,7 @@ namespace FieldCalc01
                     G_contourimage01[xx, yy, 1] = G_contourimage01[xx, yy, 0];
                     G_contourimage01[xx, yy, 2] = G_contourimage01[xx, yy, 0];
 
-                    // Unlike ClearAccumlatorButNotInput, this also blanks G_inputimage00, which
+                    // Unlike ClearAccumulatorButNotInput, this also blanks G_inputimage00, which
                     // removes the marked pixels that the overlay passes draw.
                     G_inputimage00[xx, yy, 0] = 0;
                     G_inputimage00[xx, yy, 1] = G_inputimage00[xx, yy, 0];
@@ -858,10 +858,10 @@ namespace FieldCalc01
             return;
         }
         /// <summary>
-        /// Same as ClearAccumlator but keeps G_inputimage00, so the drawing can be recalculated
+        /// Same as ClearAccumulator but keeps G_inputimage00, so the drawing can be recalculated
         /// without reloading.
         /// </summary>
-        public void ClearAccumlatorButNotInput()
+        public void ClearAccumulatorButNotInput()
         {
             if (!ValidInput) //No valid dataset has yet been loaded
             { return; }

@@ -123,7 +123,7 @@ namespace FieldCalc01
             if (needM)
             {
                 // The single pole grid: the same offsets and layers as the pair grid, with one
-                // charge per layer at height G_Zelta + s. It is not cached.
+                // charge per layer at height G_Distance + s. It is not cached.
                 M = new float[masterframe, masterframe, 3];
                 for (k = -1; k < 2; k++)
                 {
@@ -137,7 +137,7 @@ namespace FieldCalc01
                                 v = (float)j - halfmasterframe + (float)l;
                                 for (s = 0; s < G_Thickness + 1; s++)
                                 {
-                                    w = G_Zelta + (float)s;
+                                    w = G_Distance + s;
                                     t = u * u + v * v + w * w;
                                     if (t != 0)
                                     {

@@ -20,7 +20,7 @@ namespace FieldCalc01
         /// <summary>
         /// The constructor overwrites this with the distance argument when the input is valid.
         /// </summary>
-        public float G_Zelta { get; set; } = 3f;
+        public float G_Distance { get; set; } = 3f;
         public int G_X_Registration { get; set; } = 1;
         public int G_Y_Registration { get; set; } = 1;
         public string PathToCache { get; set; } = System.IO.Path.GetTempPath();
@@ -477,7 +477,7 @@ namespace FieldCalc01
                 G_Thickness = thickness;
                 // The distance is kept as float here but truncated back to int in cache file
                 // names.
-                G_Zelta = (float)distance;
+                G_Distance = distance;
                 G_inputlenghtx = lengthx;
                 G_inputlenghty = lengthy;
                 G_inputimage00 = inputimage;
@@ -519,8 +519,8 @@ namespace FieldCalc01
             // The file name keys the grid by distance, thickness and cube. The distance is
             // truncated to int, so distances of 3.0 and 3.7 share one file. Example: distance 3,
             // thickness 0, cube 1 gives "Pic2Mag_Z5003_5000_101000.dat".
-            datfile = "Pic2Mag_Z" + Convert.ToString((int)G_Zelta + 5000) + "_" + Convert.ToString(G_Thickness + 5000) + "_" + Convert.ToString(100000 + cube * 1000) + ".dat";
-            lockfile = "Pic2Mag_Z" + Convert.ToString((int)G_Zelta + 5000) + "_" + Convert.ToString(G_Thickness + 5000) + "_" + Convert.ToString(100000 + cube * 1000) + ".lck";
+            datfile = "Pic2Mag_Z" + Convert.ToString((int)G_Distance + 5000) + "_" + Convert.ToString(G_Thickness + 5000) + "_" + Convert.ToString(100000 + cube * 1000) + ".dat";
+            lockfile = "Pic2Mag_Z" + Convert.ToString((int)G_Distance + 5000) + "_" + Convert.ToString(G_Thickness + 5000) + "_" + Convert.ToString(100000 + cube * 1000) + ".lck";
             header = "";
             // Full paths are needed because the path string itself is the header checked when
             // reading back. A relative cache path would make the check depend on the current
@@ -632,8 +632,8 @@ namespace FieldCalc01
                                 // Zelta+0.2+s and Zelta−0.2+s, and the cell gets their difference.
                                 // Example at u = v = 0, Zelta 3, s 0: az = 1/3.2² ≈ 0.0977 and bz
                                 // = 1/2.8² ≈ 0.1276, so z gains about −0.0299.
-                                w = G_Zelta + 0.2f + (float)s;
-                                bigr = G_Zelta - 0.2f + (float)s;
+                                w = G_Distance + 0.2f + s;
+                                bigr = G_Distance - 0.2f + s;
                                 t = r2 + w * w;
                                 // t is zero only when the cell is directly under the source and
                                 // the height is exactly zero. The sample is then dropped instead

@@ -18,7 +18,7 @@ namespace FieldCalc01.Tests
 
             Assert.False(pic2mag.ValidInput);
             Assert.Null(pic2mag.G_finishimage01);
-            pic2mag.ClearAccumlator();
+            pic2mag.ClearAccumulator();
             pic2mag.CleanImage();
             pic2mag.Process01();
             pic2mag.ContourImage(10, 3);
@@ -54,7 +54,7 @@ namespace FieldCalc01.Tests
         }
 
         [Fact]
-        public void ClearAccumlatorBlanksTheDrawingAndEveryResultAndClearsTheFlags()
+        public void ClearAccumulatorBlanksTheDrawingAndEveryResultAndClearsTheFlags()
         {
             byte[,,] image = Drawing.Blank(64);
             Drawing.Set(image, 32, 32, 0, 0, 255);
@@ -63,7 +63,7 @@ namespace FieldCalc01.Tests
             pic2mag.StandardVectors(16);
             pic2mag.ComboPlot();
 
-            pic2mag.ClearAccumlator();
+            pic2mag.ClearAccumulator();
 
             Assert.False(pic2mag.FieldCalculated || pic2mag.IsopotentialsCalculated || pic2mag.StandardVectorsCalculated || pic2mag.ScalarFieldCalculated || pic2mag.ComboPlotCalculated);
             Assert.All(new byte[][,,] { pic2mag.G_inputimage00, pic2mag.G_contourimage01, pic2mag.G_magimage01, pic2mag.G_comboplot01, pic2mag.G_comboplot02 },
