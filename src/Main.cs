@@ -30,14 +30,14 @@ namespace FieldCalc01 {
         public int trackDiscSize = 12;                                                                     //Default Physical Parameters
         public int tracknumberlayers = 1;                                                                  //Default Physical Parameters
         public int trackMagneticDistance = 3;                                                              //Default Physical Parameters
-        public int N;                                                                                      //variable for Mouse Move Event
+        public int movehandlersrunning;                                                                    //variable for Mouse Move Event
         public int[] paintcolorRGB = new int[3];                                                           //Drawing Colors
         public bool drawsquaretrigger,drawdisctrigger, drawundosave;                                       //Flags for Mouse Draw Events
         public int testimagenumber;                                                                        //Resets Process Timer When Loading Images
         public bool slideshow = true;                                                                      //Flag to Exit App from 3d Window
         /// <summary>
-        /// 1280 also appears as literals, with 640 as the centre, in many handlers, in the Pic2Mag
-        /// array and in the import length check; all of these must change together.
+        /// 1280 also appears as a literal in the Pic2Mag array, in messages and in the import length
+        /// check, and 640, the centre, in many handlers; all of these must change together.
         /// </summary>
         public readonly int displaysize = 1280;
 
@@ -53,7 +53,7 @@ namespace FieldCalc01 {
 
         //Bit Maps are saved as Pic2Mag arrays behind the scenes for faster multithreading
 
-        private Pic2Mag pic2mag = new Pic2Mag(new byte[1280, 1280, 3], 3, 1);                              //Initialize G_inputimage00, G_layringid, G_doubling
+        private Pic2Mag pic2mag = new Pic2Mag(new byte[1280, 1280, 3], 3, 1);                              //Initialize G_inputimage00, distance 3, thickness 1
 
 
 
@@ -95,9 +95,9 @@ namespace FieldCalc01 {
 
 
                             //============= Resizes Extrinsic Picture to 1280x1280 ==============
-                            if ((extrinsic.Width != 1280) || (extrinsic.Height != 1280)) {
+                            if ((extrinsic.Width != displaysize) || (extrinsic.Height != displaysize)) {
                             
-                                    float maxWidth = 1280, maxHeight = 1280;
+                                    float maxWidth = displaysize, maxHeight = displaysize;
 
                                     SolidBrush brush = new SolidBrush(Color.Black);
                                     Bitmap originalImage = new Bitmap(extrinsic);
@@ -147,7 +147,7 @@ namespace FieldCalc01 {
 
                             // Reached both by images that were already 1280x1280 and by resized
                             // ones.
-                            if ((extrinsic.Width == 1280) && (extrinsic.Height == 1280)) {
+                            if ((extrinsic.Width == displaysize) && (extrinsic.Height == displaysize)) {
                                 using (WaitCursor w10 = new WaitCursor()) {
                                      
                                     // Order: clear, copy pixels into the array, run CleanImage on
@@ -993,7 +993,7 @@ namespace FieldCalc01 {
             bool test_3 = false;
             // Holds the colours of the file being added, indexed [x, y, channel] like
             // G_inputimage00.
-            byte[,,] TOI = new byte[displaysize, displaysize, 3];
+            byte[,,] addedimage = new byte[displaysize, displaysize, 3];
 
             try {
                 OpenFileDialog ofd = new OpenFileDialog() {
@@ -1014,9 +1014,9 @@ namespace FieldCalc01 {
                                    int test_5 = reader.ReadInt32();
                                    for (int n = 0; n < displaysize; n++) {
                                        for (int m = 0; m < displaysize; m++) {
-                                         TOI [n, m, 0] = reader.ReadByte();
-                                         TOI [n, m, 1] = reader.ReadByte();
-                                         TOI[n, m, 2] = reader.ReadByte();
+                                         addedimage[n, m, 0] = reader.ReadByte();
+                                         addedimage[n, m, 1] = reader.ReadByte();
+                                         addedimage[n, m, 2] = reader.ReadByte();
                                        }
                                    };
                                // A pixel counts as empty when it is pure black or pure white.
@@ -1027,10 +1027,10 @@ namespace FieldCalc01 {
                                        for (int m = 0; m < displaysize; m++) {
                                         test_1 = false;
                                         test_2 = false;
-                                        if ((TOI[n, m, 0] == 0) && (TOI[n, m, 1] == 0) && (TOI[n, m, 2] == 0)) {
+                                        if ((addedimage[n, m, 0] == 0) && (addedimage[n, m, 1] == 0) && (addedimage[n, m, 2] == 0)) {
                                             test_1 = true;
                                            }
-                                        if ((TOI[n, m, 0] == 255) && (TOI[n, m, 1] == 255) && (TOI[n, m, 2] == 255)) {
+                                        if ((addedimage[n, m, 0] == 255) && (addedimage[n, m, 1] == 255) && (addedimage[n, m, 2] == 255)) {
                                             test_1 = true;
                                            }
                                         if ((pic2mag.G_inputimage00[n, m, 0] == 0) && (pic2mag.G_inputimage00[n, m, 1] == 0) && (pic2mag.G_inputimage00[n, m, 2] == 0)) {
@@ -1067,14 +1067,14 @@ namespace FieldCalc01 {
                                for (int n = 0; n < displaysize; n++) {
                                        for (int m = 0; m < displaysize; m++) {
                                         if ((pic2mag.G_inputimage00[n, m, 0] == 0) && (pic2mag.G_inputimage00[n, m, 1] == 0) && (pic2mag.G_inputimage00[n, m, 2] == 0)) {
-                                            pic2mag.G_inputimage00[n, m, 0] = TOI[n, m, 0];
-                                            pic2mag.G_inputimage00[n, m, 1] = TOI[n, m, 1];
-                                            pic2mag.G_inputimage00[n, m, 2] = TOI[n, m, 2];
+                                            pic2mag.G_inputimage00[n, m, 0] = addedimage[n, m, 0];
+                                            pic2mag.G_inputimage00[n, m, 1] = addedimage[n, m, 1];
+                                            pic2mag.G_inputimage00[n, m, 2] = addedimage[n, m, 2];
                                            }
                                         if ((pic2mag.G_inputimage00[n, m, 0] == 255) && (pic2mag.G_inputimage00[n, m, 1] == 255) && (pic2mag.G_inputimage00[n, m, 2] == 255)) {
-                                            pic2mag.G_inputimage00[n, m, 0] = TOI[n, m, 0];
-                                            pic2mag.G_inputimage00[n, m, 1] = TOI[n, m, 1];
-                                            pic2mag.G_inputimage00[n, m, 2] = TOI[n, m, 2];
+                                            pic2mag.G_inputimage00[n, m, 0] = addedimage[n, m, 0];
+                                            pic2mag.G_inputimage00[n, m, 1] = addedimage[n, m, 1];
+                                            pic2mag.G_inputimage00[n, m, 2] = addedimage[n, m, 2];
                                            }
                                        }
                                        }
@@ -1743,12 +1743,12 @@ namespace FieldCalc01 {
 
 
         private void ViewerMouseMove_Event(object sender, MouseEventArgs e) {
-            // N counts handler runs still in progress, and the preview is drawn only while fewer
-            // than three are active. Thread.Sleep(1) blocks the UI thread for a millisecond on
-            // every move event.
-            N++;
+            // movehandlersrunning counts handler runs still in progress, and the preview is drawn
+            // only while fewer than three are active. Thread.Sleep(1) blocks the UI thread for a
+            // millisecond on every move event.
+            movehandlersrunning++;
             Thread.Sleep(1);
-            if (N<3) {
+            if (movehandlersrunning<3) {
                 
 
                 GC.Collect();
@@ -1811,7 +1811,7 @@ namespace FieldCalc01 {
 
             }; 
 
-            N--;     
+            movehandlersrunning--;     
         }
 
 
@@ -2215,9 +2215,9 @@ namespace FieldCalc01 {
 
             int n, m;
             // The 3D form receives a separate copy, so it cannot change G_inputimage00 through it.
-            byte[,,] shapes = new byte[1280, 1280, 3];
-            for (n = 0; n < 1280; n++) {
-                for (m = 0; m < 1280; m++) {
+            byte[,,] shapes = new byte[displaysize, displaysize, 3];
+            for (n = 0; n < displaysize; n++) {
+                for (m = 0; m < displaysize; m++) {
                     shapes[n, m, 0] = pic2mag.G_inputimage00[n, m, 0];
                     shapes[n, m, 1] = pic2mag.G_inputimage00[n, m, 1];
                     shapes[n, m, 2] = pic2mag.G_inputimage00[n, m, 2];
