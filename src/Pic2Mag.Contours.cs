@@ -22,7 +22,7 @@ namespace FieldCalc01
 
             //Initialize Image data array
 
-            int mx, my, jj11;
+            int mx, my, contour, row;
 
             // The pixel budget is numberofpixels * 10000. For example, 5 allows 50000 drawn
             // pixels. A large numberofpixels overflows int.
@@ -65,7 +65,7 @@ namespace FieldCalc01
 
             int contourcolor = -1;
 
-            int cg = 0;
+            int drawncount = 0;
 
 
             int[] Arrayx01 = new int[G_inputlenghtx];
@@ -83,11 +83,11 @@ namespace FieldCalc01
             // Each pass widens the band by 0.5 percent and stops at 15 percent, so at most 30
             // passes run even when the budget is never reached. The budget is checked only between
             // passes, so the last pass may exceed it.
-            while (cg < numberofpixelsxk && percentvariation < 0.15f)
+            while (drawncount < numberofpixelsxk && percentvariation < 0.15f)
             {
                 percentvariation = percentvariation + 0.005f; contourcolor = -1;
 
-                for (jj11 = 0; jj11 < (numberofcontours + 1); jj11++)
+                for (contour = 0; contour < (numberofcontours + 1); contour++)
                 {
 
                     contourcolor = contourcolor + 1;
@@ -103,9 +103,9 @@ namespace FieldCalc01
 
                             // Same first-claim rule as ContourImage. Earlier passes, with narrower
                             // bands, keep their pixels.
-                            if ((G_scalarfield[Arrayx01[mx], Arrayy01[my]] > ((cmin + (cspace * jj11)) * (1 - percentvariation))) && (G_scalarfield[Arrayx01[mx], Arrayy01[my]] < ((cmin + (cspace * jj11)) * (1 + percentvariation))) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 0] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 1] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 2] < 1))
+                            if ((G_scalarfield[Arrayx01[mx], Arrayy01[my]] > ((cmin + (cspace * contour)) * (1 - percentvariation))) && (G_scalarfield[Arrayx01[mx], Arrayy01[my]] < ((cmin + (cspace * contour)) * (1 + percentvariation))) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 0] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 1] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 2] < 1))
                             {
-                                cg++;
+                                drawncount++;
                                 G_contourimage01[Arrayx01[mx], Arrayy01[my], contourcolor] = 255; //x y color // [0]=Red, [1]=Green, [2]=Blue, and white = 255, so mix of colors allowed.
                                 if (contourcolor == 0 || contourcolor == 2)
                                 {
@@ -132,9 +132,9 @@ namespace FieldCalc01
                     {
                         if (((G_inputimage00[mx, my, 0] != 255) || (G_inputimage00[mx, my, 1] != 255) || (G_inputimage00[mx, my, 2] != 255)))
                         {
-                            for (jj11 = 0; jj11 < 372; jj11++)
+                            for (row = 0; row < 372; row++)
                             {
-                                if (G_inputimage00[mx, my, 0] == G_colorarray[jj11, 0] && G_inputimage00[mx, my, 1] == G_colorarray[jj11, 1] && G_inputimage00[mx, my, 2] == G_colorarray[jj11, 2])
+                                if (G_inputimage00[mx, my, 0] == G_colorarray[row, 0] && G_inputimage00[mx, my, 1] == G_colorarray[row, 1] && G_inputimage00[mx, my, 2] == G_colorarray[row, 2])
                                 {
                                     if (((mx + G_X_Registration) < 0) || ((mx + G_X_Registration) > G_inputlenghtx - 1) || ((my + G_Y_Registration) < 0) || ((my + G_Y_Registration) > G_inputlenghty - 1))
                                     {
@@ -661,7 +661,7 @@ namespace FieldCalc01
 
             //Initialize Image data array
 
-            int mx, my, cg;
+            int mx, my, contour;
             int numberofpixelsxk = numberofpixels * 10000;
 
             for (mx = 0; mx < G_inputlenghtx; mx++)
@@ -705,12 +705,12 @@ namespace FieldCalc01
 
             int contourcolor = -1;
 
-            int cgg = 0;
+            int drawncount = 0;
             // The band step is 0.4 percent per numberofpixels unit. For example, 5 gives 2 percent
             // per pass, and with a 25 percent cap that allows at most 13 passes. With
             // numberofpixels of 0 or less, percentvariation never grows past the cap, so the loop
             // only ends on the pixel budget.
-            float ppp = 0.004f * numberofpixels;
+            float bandstep = 0.004f * numberofpixels;
 
 
             int[] Arrayx01 = new int[G_inputlenghtx];
@@ -726,12 +726,12 @@ namespace FieldCalc01
                 Arrayy01[mx] = mx;
             }
             // The budget check runs only between passes, as in ContourImageNotUsed.
-            while (cgg < numberofpixelsxk && percentvariation < 0.25f)
+            while (drawncount < numberofpixelsxk && percentvariation < 0.25f)
             {
-                percentvariation += ppp;
+                percentvariation += bandstep;
 
                 contourcolor = -1;
-                for (cg = 0; cg < (numberofcontours + 1); cg++)
+                for (contour = 0; contour < (numberofcontours + 1); contour++)
                 {
 
                     contourcolor++;
@@ -745,9 +745,9 @@ namespace FieldCalc01
                     {
                         for (my = 0; my < G_inputlenghty; my++)
                         {
-                            if ((G_scalarfield[Arrayx01[mx], Arrayy01[my]] > ((cmin + (cspace * cg)) * (1 - percentvariation))) && (G_scalarfield[Arrayx01[mx], Arrayy01[my]] < ((cmin + (cspace * cg)) * (1 + percentvariation))) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 0] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 1] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 2] < 1))
+                            if ((G_scalarfield[Arrayx01[mx], Arrayy01[my]] > ((cmin + (cspace * contour)) * (1 - percentvariation))) && (G_scalarfield[Arrayx01[mx], Arrayy01[my]] < ((cmin + (cspace * contour)) * (1 + percentvariation))) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 0] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 1] < 1) && (G_contourimage01[Arrayx01[mx], Arrayy01[my], 2] < 1))
                             {
-                                cgg++;
+                                drawncount++;
                                 G_contourimage01[Arrayx01[mx], Arrayy01[my], contourcolor] = 255; ; //x y color // [0]=Red, [1]=Green, [2]=Blue, and white = 255, so mix of colors allowed.
                                 if (contourcolor == 0 || contourcolor == 2)
                                 {
@@ -918,7 +918,7 @@ namespace FieldCalc01
             { return; }
 
             int x = 0, y = 0;
-            int ii11, iii11, jj11;
+            int px, py, blackcount, row;
             
 
             // The 10-pixel margin keeps each traced point and its plus-or-minus-2 neighbourhood
@@ -928,8 +928,6 @@ namespace FieldCalc01
 
             // gridspacing must be positive, because a value of 0 makes the modulo test below throw
             // DivideByZeroException.
-            int spacing = gridspacing;
-            int length = lengthofvector;
 
             //Blank output image array
 
@@ -956,9 +954,9 @@ namespace FieldCalc01
                 Arrayx01[x] = x;
             }
 
-            for (x = 0; x < G_inputlenghty; x++)
+            for (y = 0; y < G_inputlenghty; y++)
             {
-                Arrayy01[x] = x;
+                Arrayy01[y] = y;
             }
 
             this.Shuffle<int>(Arrayx01);
@@ -970,36 +968,36 @@ namespace FieldCalc01
                 {
                     // Only grid points become seeds. The shuffled order decides which lines claim
                     // space first when lines crowd each other.
-                    if (Arrayx01[x] % spacing == 0 && Arrayy01[y] % spacing == 0)
+                    if (Arrayx01[x] % gridspacing == 0 && Arrayy01[y] % gridspacing == 0)
                     {
-                        ii11 = Arrayx01[x];
-                        iii11 = Arrayy01[y];
+                        px = Arrayx01[x];
+                        py = Arrayy01[y];
 
 
                         // A seed inside the margin is marked blue only if its 5 x 5 neighbourhood
                         // is still empty. A seed outside the margin is not marked but is still
                         // traced.
-                        if (ii11 <= maxrow && iii11 <= maxcolumn && ii11 >= 10 && iii11 >= 10) //margin of 10 to prevent edge hits
+                        if (px <= maxrow && py <= maxcolumn && px >= 10 && py >= 10) //margin of 10 to prevent edge hits
                         {
-                            jj11 = 0;
+                            blackcount = 0;
                             for (int i = -2; i < 3; i++)
                             {
                                 for (int k = -2; k < 3; k++)
                                 {
-                                    if (G_magimage01[ii11 + i, iii11 + k, 0] == 0 && G_magimage01[ii11 + i, iii11 + k, 1] == 0 && G_magimage01[ii11 + i, iii11 + k, 2] == 0)
+                                    if (G_magimage01[px + i, py + k, 0] == 0 && G_magimage01[px + i, py + k, 1] == 0 && G_magimage01[px + i, py + k, 2] == 0)
                                     {
-                                        jj11++;
+                                        blackcount++;
                                     }
                                 }
                             }
 
                             // 25 is the full 5 x 5 count, so even one drawn pixel nearby blocks
                             // the mark. This keeps lines from touching.
-                            if (jj11 == 25) //5 X 5 neighbourhood empty
+                            if (blackcount == 25) //5 X 5 neighbourhood empty
                             {
-                                G_magimage01[ii11, iii11, 0] = 0;
-                                G_magimage01[ii11, iii11, 1] = 0;
-                                G_magimage01[ii11, iii11, 2] = 255;
+                                G_magimage01[px, py, 0] = 0;
+                                G_magimage01[px, py, 1] = 0;
+                                G_magimage01[px, py, 2] = 255;
 
 
                             }
@@ -1008,12 +1006,12 @@ namespace FieldCalc01
 
 
 
-                        int k1 = 0;
-                        int k2 = 0;
-                        int k3 = 0;
-                        int k4 = 0;
+                        int signx = 0;
+                        int lastsignx = 0;
+                        int signy = 0;
+                        int lastsigny = 0;
 
-                        for (int j = 0; j < length; j++)
+                        for (int j = 0; j < lengthofvector; j++)
                         {
                             float dd = 0;
                             float dx = 0;
@@ -1023,18 +1021,18 @@ namespace FieldCalc01
 
                             // The previous step's signs are kept so that a reversal of direction
                             // can be detected.
-                            k2 = k1;
-                            k4 = k3;
+                            lastsignx = signx;
+                            lastsigny = signy;
 
-                            dx = (G_finishimage01[ii11, iii11, 0]);
+                            dx = (G_finishimage01[px, py, 0]);
 
-                            dy = (G_finishimage01[ii11, iii11, 1]);
+                            dy = (G_finishimage01[px, py, 1]);
 
                             dd = (float)Math.Sqrt((dx * dx) + (dy * dy));
 
-                            k1 = Math.Sign(dx);
+                            signx = Math.Sign(dx);
 
-                            k3 = Math.Sign(dy);
+                            signy = Math.Sign(dy);
 
                             // A zero field does not move the point, so the remaining steps repeat
                             // at the same place without drawing.
@@ -1043,52 +1041,52 @@ namespace FieldCalc01
                                 // Each step moves about 9 pixels along the unit in-plane field,
                                 // using only channels 0 and 1. For example, a field of (3, -4) has
                                 // dd 5, and Math.Round turns 5.4 and -7.2 into a step of (5, -7).
-                                ii11 = (int)Math.Round(9 * dx / dd) + ii11;
-                                iii11 = (int)Math.Round(9 * dy / dd) + iii11;
+                                px = (int)Math.Round(9 * dx / dd) + px;
+                                py = (int)Math.Round(9 * dy / dd) + py;
 
                                 // The trace stops at the margin, or when both x and y signs flip
                                 // in one step. That flip means the line reversed, typically across
                                 // a sink or source, and it stops the line from oscillating back
                                 // and forth. A zero sign on both axes also counts as a flip of
                                 // itself.
-                                if (ii11 > maxrow || iii11 > maxcolumn || ii11 < 10 || iii11 < 10 || (k1 == -k2 && k3 == -k4))
+                                if (px > maxrow || py > maxcolumn || px < 10 || py < 10 || (signx == -lastsignx && signy == -lastsigny))
                                 {
                                     break;
                                 }
 
-                                jj11 = 0;
+                                blackcount = 0;
                                 for (int i = -2; i < 3; i++)
                                 {
                                     for (int k = -2; k < 3; k++)
                                     {
-                                        if (G_magimage01[ii11 + i, iii11 + k, 0] == 0 && G_magimage01[ii11 + i, iii11 + k, 1] == 0 && G_magimage01[ii11 + i, iii11 + k, 2] == 0)
+                                        if (G_magimage01[px + i, py + k, 0] == 0 && G_magimage01[px + i, py + k, 1] == 0 && G_magimage01[px + i, py + k, 2] == 0)
                                         {
-                                            jj11++;
+                                            blackcount++;
                                         }
                                     }
                                 }
 
                                 // A point is drawn only where the 5 x 5 area is empty. A crowded
                                 // point is skipped, but the line keeps stepping through it.
-                                if (jj11 == 25)
+                                if (blackcount == 25)
                                 {
-                                    G_magimage01[ii11, iii11, 0] = 255;
-                                    G_magimage01[ii11, iii11, 1] = 0;
-                                    G_magimage01[ii11, iii11, 2] = 0;
+                                    G_magimage01[px, py, 0] = 255;
+                                    G_magimage01[px, py, 1] = 0;
+                                    G_magimage01[px, py, 2] = 0;
                                 }
                             }
                         }
 
                         // The backward pass restarts from the seed with cleared sign history, so
                         // the two halves are independent.
-                        ii11 = Arrayx01[x];
-                        iii11 = Arrayy01[y];
-                        k1 = 0;
-                        k2 = 0;
-                        k3 = 0;
-                        k4 = 0;
+                        px = Arrayx01[x];
+                        py = Arrayy01[y];
+                        signx = 0;
+                        lastsignx = 0;
+                        signy = 0;
+                        lastsigny = 0;
 
-                        for (int j = 0; j < length; j++)
+                        for (int j = 0; j < lengthofvector; j++)
                         {
 
                             float dd = 0;
@@ -1096,48 +1094,48 @@ namespace FieldCalc01
                             float dy = 0;
 
 
-                            k2 = k1;
-                            k4 = k3;
+                            lastsignx = signx;
+                            lastsigny = signy;
 
-                            dx = (G_finishimage01[ii11, iii11, 0]);
+                            dx = (G_finishimage01[px, py, 0]);
 
-                            dy = (G_finishimage01[ii11, iii11, 1]);
+                            dy = (G_finishimage01[px, py, 1]);
 
                             dd = (float)Math.Sqrt((dx * dx) + (dy * dy));
 
-                            k1 = Math.Sign(dx);
+                            signx = Math.Sign(dx);
 
-                            k3 = Math.Sign(dy);
+                            signy = Math.Sign(dy);
 
                             if (dd != 0)
                             {
                                 // Backward steps use the same field vector with the sign reversed.
                                 // The stop and draw rules are the same as in the forward pass, but
                                 // the points are blue.
-                                ii11 = -(int)Math.Round(9 * dx / dd) + ii11; //step against the field direction
-                                iii11 = -(int)Math.Round(9 * dy / dd) + iii11;
-                                if (ii11 > maxrow || iii11 > maxcolumn || ii11 < 10 || iii11 < 10 || (k1 == -k2 && k3 == -k4))
+                                px = -(int)Math.Round(9 * dx / dd) + px; //step against the field direction
+                                py = -(int)Math.Round(9 * dy / dd) + py;
+                                if (px > maxrow || py > maxcolumn || px < 10 || py < 10 || (signx == -lastsignx && signy == -lastsigny))
                                 {
                                     break;
                                 }
 
-                                jj11 = 0;
+                                blackcount = 0;
                                 for (int i = -2; i < 3; i++)
                                 {
                                     for (int k = -2; k < 3; k++)
                                     {
-                                        if (G_magimage01[ii11 + i, iii11 + k, 0] == 0 && G_magimage01[ii11 + i, iii11 + k, 1] == 0 && G_magimage01[ii11 + i, iii11 + k, 2] == 0)
+                                        if (G_magimage01[px + i, py + k, 0] == 0 && G_magimage01[px + i, py + k, 1] == 0 && G_magimage01[px + i, py + k, 2] == 0)
                                         {
-                                            jj11++;
+                                            blackcount++;
                                         }
                                     }
                                 }
 
-                                if (jj11 == 25)
+                                if (blackcount == 25)
                                 {
-                                    G_magimage01[ii11, iii11, 0] = 0;
-                                    G_magimage01[ii11, iii11, 1] = 0;
-                                    G_magimage01[ii11, iii11, 2] = 255;
+                                    G_magimage01[px, py, 0] = 0;
+                                    G_magimage01[px, py, 1] = 0;
+                                    G_magimage01[px, py, 2] = 255;
                                 }
 
                             }
@@ -1153,29 +1151,29 @@ namespace FieldCalc01
 
             // The overlay writes into G_magimage01 after tracing, so marked pixels cover line
             // points and never block them.
-            for (ii11 = 0; ii11 < G_inputlenghtx; ii11++)
+            for (x = 0; x < G_inputlenghtx; x++)
             {
-                for (iii11 = 0; iii11 < G_inputlenghty; iii11++)
+                for (y = 0; y < G_inputlenghty; y++)
                 {
 
-                    if (((G_inputimage00[ii11, iii11, 0] != 0) || (G_inputimage00[ii11, iii11, 1] != 0) || (G_inputimage00[ii11, iii11, 2] != 0)))
+                    if (((G_inputimage00[x, y, 0] != 0) || (G_inputimage00[x, y, 1] != 0) || (G_inputimage00[x, y, 2] != 0)))
                     {
-                        if (((G_inputimage00[ii11, iii11, 0] != 255) || (G_inputimage00[ii11, iii11, 1] != 255) || (G_inputimage00[ii11, iii11, 2] != 255)))
+                        if (((G_inputimage00[x, y, 0] != 255) || (G_inputimage00[x, y, 1] != 255) || (G_inputimage00[x, y, 2] != 255)))
                         {
-                            for (jj11 = 0; jj11 < 372; jj11++)
+                            for (row = 0; row < 372; row++)
                             {
-                                if (G_inputimage00[ii11, iii11, 0] == G_colorarray[jj11, 0] && G_inputimage00[ii11, iii11, 1] == G_colorarray[jj11, 1] && G_inputimage00[ii11, iii11, 2] == G_colorarray[jj11, 2])
+                                if (G_inputimage00[x, y, 0] == G_colorarray[row, 0] && G_inputimage00[x, y, 1] == G_colorarray[row, 1] && G_inputimage00[x, y, 2] == G_colorarray[row, 2])
                                 {
                                     // A marked pixel whose registered position lies outside the
                                     // image is not drawn.
-                                    if (((ii11 + G_X_Registration) < 0) || ((ii11 + G_X_Registration) > G_inputlenghtx - 1) || ((iii11 + G_Y_Registration) < 0) || ((iii11 + G_Y_Registration) > this.G_inputlenghty - 1))
+                                    if (((x + G_X_Registration) < 0) || ((x + G_X_Registration) > G_inputlenghtx - 1) || ((y + G_Y_Registration) < 0) || ((y + G_Y_Registration) > this.G_inputlenghty - 1))
                                     {
                                         break;
                                     }
 
-                                    G_magimage01[ii11 + G_X_Registration, iii11 + G_Y_Registration, 0] = G_inputimage00[ii11, iii11, 0];
-                                    G_magimage01[ii11 + G_X_Registration, iii11 + G_Y_Registration, 1] = G_inputimage00[ii11, iii11, 1];
-                                    G_magimage01[ii11 + G_X_Registration, iii11 + G_Y_Registration, 2] = G_inputimage00[ii11, iii11, 2];
+                                    G_magimage01[x + G_X_Registration, y + G_Y_Registration, 0] = G_inputimage00[x, y, 0];
+                                    G_magimage01[x + G_X_Registration, y + G_Y_Registration, 1] = G_inputimage00[x, y, 1];
+                                    G_magimage01[x + G_X_Registration, y + G_Y_Registration, 2] = G_inputimage00[x, y, 2];
                                     break;
                                 }
                             }
