@@ -138,10 +138,11 @@ namespace FieldCalc01
                         G_inputimage10[x, y, 2] = 0;
                     }
                 }
-                // temp1 ends up as the count of kept pixels in the whole picture. shellno is used
-                // as a running count in the split pass and as a per-pixel flag in the copy pass.
-                var temp1 = 0;
-                var shellno = 0;
+                // palettecount ends up as the count of kept pixels in the whole picture.
+                // runningcount is used as a running count in the split pass and as a per-pixel flag
+                // in the copy pass.
+                var palettecount = 0;
+                var runningcount = 0;
                 xsplit01 = csplit;
                 xsplit02 = (2 * csplit);
                 xsplit03 = (3 * csplit);
@@ -168,7 +169,7 @@ namespace FieldCalc01
                                 {
                                     if ((G_inputimage00[x, y, 0] == G_colorarray[point, 0] & G_inputimage00[x, y, 1] == G_colorarray[point, 1] & G_inputimage00[x, y, 2] == G_colorarray[point, 2]))
                                     {
-                                        temp1 = temp1 + 1;
+                                        palettecount = palettecount + 1;
                                         // The break stops at the first match, so a colour listed
                                         // twice in the palette still counts once.
                                         break;
@@ -180,7 +181,7 @@ namespace FieldCalc01
                 }
                 // With more than 250 kept pixels, the bands are split by pixel count instead of by
                 // width. With 250 or fewer, the equal-width splits from csplit are kept.
-                if (temp1 > 250)
+                if (palettecount > 250)
                 {
                     xsplit01 = 0;
                     xsplit02 = 0;
@@ -191,8 +192,8 @@ namespace FieldCalc01
                     xsplit07 = 0;
                     xsplit08 = 0;
                     xsplit09 = 0;
-                    // The scan runs column by column with x as the outer loop, so shellno is the
-                    // number of kept pixels in all earlier columns plus the part of column x
+                    // The scan runs column by column with x as the outer loop, so runningcount is
+                    // the number of kept pixels in all earlier columns plus the part of column x
                     // scanned so far.
                     for (var x = 0; x < G_inputlenghtx; x++)
                     {
@@ -206,45 +207,46 @@ namespace FieldCalc01
                                     {
                                         if ((G_inputimage00[x, y, 0] == G_colorarray[point, 0] & G_inputimage00[x, y, 1] == G_colorarray[point, 1] & G_inputimage00[x, y, 2] == G_colorarray[point, 2]))
                                         {
-                                            shellno = shellno + 1;
+                                            runningcount = runningcount + 1;
                                             break;
                                         }
                                     }
                                 }
                             }
                             // Each split ends as the last column at which the running count was
-                            // still below K*(temp1/10). That is the column holding the next kept
-                            // pixel, and since band K takes x below its split, that column starts
-                            // band K+1. For example, with temp1 = 1000 the threshold for xsplit01
-                            // is 100, so band 1 holds the columns before the one that contains the
-                            // 100th kept pixel. Because temp1/10 is truncated, temp1 = 257 gives
-                            // thresholds 25, 50, up to 225, and band 10 takes the remaining 32
-                            // pixels. These checks run for every pixel, kept or not.
-                            if ((shellno < (temp1 / 10)))
+                            // still below K*(palettecount/10). That is the column holding the next
+                            // kept pixel, and since band K takes x below its split, that column
+                            // starts band K+1. For example, with palettecount = 1000 the threshold
+                            // for xsplit01 is 100, so band 1 holds the columns before the one that
+                            // contains the 100th kept pixel. Because palettecount/10 is truncated,
+                            // palettecount = 257 gives thresholds 25, 50, up to 225, and band 10
+                            // takes the remaining 32 pixels. These checks run for every pixel, kept
+                            // or not.
+                            if ((runningcount < (palettecount / 10)))
                                 if (xsplit01 != x)
                                     xsplit01 = x;
-                            if ((shellno < (2 * (temp1 / 10))))
+                            if ((runningcount < (2 * (palettecount / 10))))
                                 if (xsplit02 != x)
                                     xsplit02 = x;
-                            if ((shellno < (3 * (temp1 / 10))))
+                            if ((runningcount < (3 * (palettecount / 10))))
                                 if (xsplit03 != x)
                                     xsplit03 = x;
-                            if ((shellno < (4 * (temp1 / 10))))
+                            if ((runningcount < (4 * (palettecount / 10))))
                                 if (xsplit04 != x)
                                     xsplit04 = x;
-                            if ((shellno < (5 * (temp1 / 10))))
+                            if ((runningcount < (5 * (palettecount / 10))))
                                 if (xsplit05 != x)
                                     xsplit05 = x;
-                            if ((shellno < (6 * (temp1 / 10))))
+                            if ((runningcount < (6 * (palettecount / 10))))
                                 if (xsplit06 != x)
                                     xsplit06 = x;
-                            if ((shellno < (7 * (temp1 / 10))))
+                            if ((runningcount < (7 * (palettecount / 10))))
                                 if (xsplit07 != x)
                                     xsplit07 = x;
-                            if ((shellno < (8 * (temp1 / 10))))
+                            if ((runningcount < (8 * (palettecount / 10))))
                                 if (xsplit08 != x)
                                     xsplit08 = x;
-                            if ((shellno < (9 * (temp1 / 10))))
+                            if ((runningcount < (9 * (palettecount / 10))))
                                 if (xsplit09 != x)
                                     xsplit09 = x;
                         }
@@ -255,9 +257,9 @@ namespace FieldCalc01
                 {
                     for (var y = 0; y < G_inputlenghty; y++)
                     {
-                        // shellno is reset for each pixel here, so it acts as a 0 or 1 flag that
-                        // marks whether this pixel is kept.
-                        shellno = 0;
+                        // runningcount is reset for each pixel here, so it acts as a 0 or 1 flag
+                        // that marks whether this pixel is kept.
+                        runningcount = 0;
                         if (!(G_inputimage00[x, y, 0] == 0 & G_inputimage00[x, y, 1] == 0 & G_inputimage00[x, y, 2] == 0))
                         {
                             if (!(G_inputimage00[x, y, 0] == 255 & G_inputimage00[x, y, 1] == 255 & G_inputimage00[x, y, 2] == 255))
@@ -266,14 +268,14 @@ namespace FieldCalc01
                                 {
                                     if ((G_inputimage00[x, y, 0] == G_colorarray[point, 0] & G_inputimage00[x, y, 1] == G_colorarray[point, 1] & G_inputimage00[x, y, 2] == G_colorarray[point, 2]))
                                     {
-                                        shellno = shellno + 1;
+                                        runningcount = runningcount + 1;
                                         break;
                                     }
                                 }
                             }
                         }
 
-                        if ((shellno > 0))
+                        if ((runningcount > 0))
                         {
                             // Every kept pixel goes to exactly one band, chosen by its column.
                             // Each band image stays full size and mirrored, and every position
