@@ -434,8 +434,8 @@ namespace FieldCalc01
                     }
                 }
 
-                // Both counters must start at zero. palettecount is the total number of palette pixels,
-                // runningcount the running count of the balancing scan.
+                // Both counters must start at zero. palettecount is the total number of palette
+                // pixels, runningcount the running count of the balancing scan.
                 runningcount = 0;  //összes szint számláló alaphelyzete 0
                 palettecount = 0;  //szín számláló alaphelyzete 0
                 limit1 = section; //limitek alapértéke
@@ -505,9 +505,10 @@ namespace FieldCalc01
                             }
 
                             // Each limit takes the index of the last column in which the running
-                            // count was still below its share. palettecount / 4 is an integer division,
-                            // so palettecount = 401 gives a share of 100. If the 100th palette pixel lies
-                            // in column 37, then limit1 = 37, and that column goes to band 2.
+                            // count was still below its share. palettecount / 4 is an integer
+                            // division, so palettecount = 401 gives a share of 100. If the 100th
+                            // palette pixel lies in column 37, then limit1 = 37, and that column goes
+                            // to band 2.
                             if (runningcount < (palettecount / 4)) //összes szín kisebb mint összes szín / 4 És a korábbi limit érték nem egyenlő X változóval, ez utóbbi ellenőrzi, hogy fog-e érvényesülni az IF
                             {
                                 if (limit1 != i)

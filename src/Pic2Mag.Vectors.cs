@@ -436,8 +436,8 @@ namespace FieldCalc01
                 for (y = 0; y < G_inputlenghty; y++)
                 {
                     matched = 0;
-                    // Pure black and pure white skip the lookup and keep matched at 0, so they are also
-                    // rewritten to the majority background colour.
+                    // Pure black and pure white skip the lookup and keep matched at 0, so they are
+                    // also rewritten to the majority background colour.
                     if ((G_inputimage00[x, y, 0] != 0 || G_inputimage00[x, y, 1] != 0 || G_inputimage00[x, y, 2] != 0) && (G_inputimage00[x, y, 0] != 255 || G_inputimage00[x, y, 1] != 255 || G_inputimage00[x, y, 2] != 255))
                         for (row = 0; row < 372; row++)
                             if ((G_inputimage00[x, y, 0] == G_colorarray[row, 0]) && (G_inputimage00[x, y, 1] == G_colorarray[row, 1]) && (G_inputimage00[x, y, 2] == G_colorarray[row, 2]))
