@@ -827,8 +827,8 @@ namespace FieldCalc01 {
 
                            using (BinaryReader reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))) {
                                // Read only to step past the header.
-                               int test_1 = reader.ReadInt32();
-                               int test_2 = reader.ReadInt32();
+                               reader.ReadInt32();
+                               reader.ReadInt32();
                                for (int n = 0; n < displaysize; n++) {
                                    for (int m = 0; m < displaysize; m++) {
                                        pic2mag.G_inputimage00[n, m, 0] = reader.ReadByte();
@@ -988,9 +988,9 @@ namespace FieldCalc01 {
             ResetDrawFlag();
 
             Bitmap tempimage_ = new Bitmap(Resources.blank);
-            bool test_1 = false;
-            bool test_2 = false;
-            bool test_3 = false;
+            bool addedempty = false;
+            bool presentempty = false;
+            bool overlap = false;
             // Holds the colours of the file being added, indexed [x, y, channel] like
             // G_inputimage00.
             byte[,,] addedimage = new byte[displaysize, displaysize, 3];
@@ -1010,8 +1010,8 @@ namespace FieldCalc01 {
                        if (fi.Length == 24576300) {
                            
                                using (BinaryReader reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))) {
-                                   int test_4 = reader.ReadInt32();
-                                   int test_5 = reader.ReadInt32();
+                                   reader.ReadInt32();
+                                   reader.ReadInt32();
                                    for (int n = 0; n < displaysize; n++) {
                                        for (int m = 0; m < displaysize; m++) {
                                          addedimage[n, m, 0] = reader.ReadByte();
@@ -1020,27 +1020,27 @@ namespace FieldCalc01 {
                                        }
                                    };
                                // A pixel counts as empty when it is pure black or pure white.
-                               // test_3 is set, and never cleared, as soon as one pixel is
+                               // overlap is set, and never cleared, as soon as one pixel is
                                // non-empty in both drawings, even when the two colours are
                                // identical.
                                for (int n = 0; n < displaysize; n++) {
                                        for (int m = 0; m < displaysize; m++) {
-                                        test_1 = false;
-                                        test_2 = false;
+                                        addedempty = false;
+                                        presentempty = false;
                                         if ((addedimage[n, m, 0] == 0) && (addedimage[n, m, 1] == 0) && (addedimage[n, m, 2] == 0)) {
-                                            test_1 = true;
+                                            addedempty = true;
                                            }
                                         if ((addedimage[n, m, 0] == 255) && (addedimage[n, m, 1] == 255) && (addedimage[n, m, 2] == 255)) {
-                                            test_1 = true;
+                                            addedempty = true;
                                            }
                                         if ((pic2mag.G_inputimage00[n, m, 0] == 0) && (pic2mag.G_inputimage00[n, m, 1] == 0) && (pic2mag.G_inputimage00[n, m, 2] == 0)) {
-                                            test_2 = true;
+                                            presentempty = true;
                                            }
                                         if ((pic2mag.G_inputimage00[n, m, 0] == 255) && (pic2mag.G_inputimage00[n, m, 1] == 255) && (pic2mag.G_inputimage00[n, m, 2] == 255)) {
-                                            test_2 = true;
+                                            presentempty = true;
                                            }
-                                        if ((test_1 == false)&&(test_2 == false)) {
-                                        test_3 = true;
+                                        if ((addedempty == false)&&(presentempty == false)) {
+                                        overlap = true;
                                            }
                                        }
                                    };
@@ -1048,11 +1048,11 @@ namespace FieldCalc01 {
 
                                 // On a conflict nothing is merged. The reader is left just after
                                 // the colour block and is closed without reading the field.
-                                if (test_3 == true) {
+                                if (overlap == true) {
                                     MessageBox.Show("The Imported Vector File has some Different Magnets in the Same Physical Locations, the Program CAN NOT Add the Fields!", "Pic2Mag's Field Calculator");
                                 };
 
-                                if (test_3 == false) {
+                                if (overlap == false) {
 
                                     // Plots made before the merge no longer match the summed
                                     // field, so their flags are cleared.
