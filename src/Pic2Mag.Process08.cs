@@ -22,10 +22,10 @@ namespace FieldCalc01
             byte[, ,] G_inputimage06, G_inputimage07, G_inputimage08;
             float[, ,] G_finishimage02, G_finishimage03, G_finishimage04, G_finishimage05;
             float[, ,] G_finishimage06, G_finishimage07, G_finishimage08;
-            // sliceheigh uses integer division, so the default band edges are equal slices of the
+            // sliceheight uses integer division, so the default band edges are equal slices of the
             // first dimension. For example, a length of 803 gives slices of 100 rows, and the last
             // band also takes the 3 leftover rows.
-            int sliceheigh = G_inputlenghtx / 8, Found = 0, i, j, Points, L1, L2, L3, L4, L5, L6, L7;
+            int sliceheight = G_inputlenghtx / 8, Found = 0, i, j, Points, L1, L2, L3, L4, L5, L6, L7;
 
 
             if (FieldCalculated == false)
@@ -71,13 +71,13 @@ namespace FieldCalc01
                 // Otherwise the count-based pass replaces them.
                 Found = 0;
                 Points = 0;
-                L1 = sliceheigh;
-                L2 = 2 * sliceheigh;
-                L3 = 3 * sliceheigh;
-                L4 = 4 * sliceheigh;
-                L5 = 5 * sliceheigh;
-                L6 = 6 * sliceheigh;
-                L7 = 7 * sliceheigh;
+                L1 = sliceheight;
+                L2 = 2 * sliceheight;
+                L3 = 3 * sliceheight;
+                L4 = 4 * sliceheight;
+                L5 = 5 * sliceheight;
+                L6 = 6 * sliceheight;
+                L7 = 7 * sliceheight;
 
                 for (i = 0; i < G_inputlenghtx; i++)
                 {
