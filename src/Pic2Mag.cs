@@ -629,9 +629,9 @@ namespace FieldCalc01
                             for (s = 0; s < G_Thickness + 1; s++)
                             {
                                 // Every layer s adds a pair of point sources 0.4 apart, at heights
-                                // Zelta+0.2+s and Zelta−0.2+s, and the cell gets their difference.
-                                // Example at u = v = 0, Zelta 3, s 0: az = 1/3.2² ≈ 0.0977 and bz
-                                // = 1/2.8² ≈ 0.1276, so z gains about −0.0299.
+                                // G_Distance+0.2+s and G_Distance−0.2+s, and the cell gets their
+                                // difference. Example at u = v = 0, G_Distance 3, s 0: az = 1/3.2²
+                                // ≈ 0.0977 and bz = 1/2.8² ≈ 0.1276, so z gains about −0.0299.
                                 w = G_Distance + 0.2f + s;
                                 bigr = G_Distance - 0.2f + s;
                                 t = r2 + w * w;
